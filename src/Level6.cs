@@ -1,0 +1,264 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Same flow as the addition levels, but with subtraction that never goes negative.
+/// </summary>
+public class Level6 : MonoBehaviour
+{
+    /// <summary>
+    /// Incremented once per spawned falling object and never reset here.
+    /// </summary>
+    public int cekobjek;
+    public Button butover;
+    public Button butasil;
+    public RawImage gameover;
+    public RawImage berhasil;
+    public Text ft;
+    public Text soal;
+    public Text scoreText;
+    public Text ft2;
+    public Text scoremuncul;
+    /// <summary>
+    /// Rigidbody drag for objects and labels. It decreases by 1 per round down to 1, which speeds
+    /// up the fall.
+    /// </summary>
+    public float speed = 13f;
+    public Transform paren;
+
+    public Vector3 offset;
+
+
+    public Transform panelNextLevel;
+
+    public GameObject[] objek;
+    public Transform[] posisi;
+    public float delay;
+    public float delayspawn;
+    /// <summary>
+    /// Sizes both arrays once in waktu. It must not exceed posisi.Length.
+    /// </summary>
+    public int jumlah;
+    public int score;
+
+    public int angka1;
+    public int angka2;
+    public int hasilHitung;
+    public int Trueopsi;
+    public int penandajwb;
+    public int kesalahan;
+    public int tandaoperasi;
+    public int[] dbpos;
+    public int[] dbJwb;
+    // Start is called before the first frame update
+    void Start()
+    {
+        panelNextLevel.gameObject.SetActive(false);
+        Time.timeScale = 1f;
+        kesalahan = 0;
+        score = 0;
+        UpdateScore();
+        StartCoroutine(waktu());
+    }
+    /// <summary>
+    /// Slot 0 holds the correct answer. Distractors are 1 to 9, so a correct answer of 0 can never
+    /// be duplicated by one.
+    /// </summary>
+    void simpanJawaban(int jwb)
+    {
+        dbJwb[0] = jwb;
+        for (int i = 1; i < jumlah; i++)
+        {
+            dbJwb[i] = Random.Range(1, 10);
+        }
+    }
+    /// <summary>
+    /// Rerolls distractors that match any other slot and leaves slot 0 alone. A value produced by a
+    /// reroll is not rechecked.
+    /// </summary>
+    void cekJawabanSama()
+    {
+        int n;
+        for (int i = 1; i < jumlah; i++)
+        {
+            for (int j = 0; j < jumlah; j++)
+            {
+                if (dbJwb[i] == dbJwb[j])
+                {
+                    if (i == j)
+                    {
+                    }
+                    else
+                    {
+                        n = Random.Range(1, 10);
+                        dbJwb[i] = n;
+                    }
+                }
+            }
+        }
+    }
+    //texpanel
+    void spawntex(int posisitext, int step)
+    {
+        ft2 = Instantiate(ft) as Text;
+        ft2.GetComponent<Rigidbody>().drag = speed;
+
+        float x = offset.x;
+        if (dbJwb[step].ToString().Length == 1)
+        {
+            if (offset.x < 0)
+            {
+                offset.x = offset.x * -1;
+                offset.x = offset.x + 0.16f;
+                offset.x = offset.x * -1;
+            }
+            else
+            {
+                offset.x = offset.x + 0.16f;
+            }
+
+        }
+        if (dbJwb[step].ToString().Length == 3)
+        {
+            if (offset.x < 0)
+            {
+                offset.x = offset.x * -1;
+                offset.x = offset.x + 0.06f;
+                offset.x = offset.x * -1;
+            }
+            else
+            {
+                offset.x = offset.x + 0.06f;
+            }
+        }
+
+        ft2.text = dbJwb[step].ToString();
+
+        ft2.transform.parent = paren;
+        ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
+
+        offset.x = x;
+    }
+    public void acaksoal()
+    {
+        // The larger operand is always written first, so the difference ranges from 0 to 9 and is
+        // never negative. For example, 3 and 8 give "8 - 3" = 5.
+        angka1 = Random.Range(0, 10);
+        angka2 = Random.Range(0, 10);
+        if (angka1 > angka2)
+        {
+            hasilHitung = angka1 - angka2;
+            string angkaStr1 = angka1.ToString();
+            string angkaStr2 = angka2.ToString();
+            soal.text = angkaStr1 + " - " + angkaStr2;
+        }
+        else
+        {
+            hasilHitung = angka2 - angka1;
+            string angkaStr1 = angka1.ToString();
+            string angkaStr2 = angka2.ToString();
+            soal.text = angkaStr2 + " - " + angkaStr1;
+        }
+
+    }
+    /// <summary>
+    /// Swapping slot 0 with a random slot places the correct answer, spawned at i = 0, at
+    /// posisi[r].
+    /// </summary>
+    public void acakposisi()
+    {
+        int i, n;
+        for (i = 0; i < jumlah; i++)
+        {
+            dbpos[i] = i;
+        }
+        for (i = 0; i < jumlah; i++)
+        {
+            Debug.Log("sebelum");
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
+        }
+        int r = Random.Range(0, jumlah);
+        n = dbpos[0];
+        dbpos[0] = dbpos[r];
+        dbpos[r] = n;
+        for (i = 0; i < jumlah; i++)
+        {
+            Debug.Log("sesudah");
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
+        }
+    }
+    public void AddScore(int newScoreValue)
+    {
+        score += newScoreValue;
+        UpdateScore();
+    }
+
+    void UpdateScore()
+    {
+        scoreText.text = "Score: " + score;
+    }
+    int randomenemy()
+    {
+        return Random.Range(0, objek.Length - 1);
+    }
+
+    IEnumerator waktu()
+    {
+        // Allocated once and reused every round.
+        dbpos = new int[jumlah];
+        dbJwb = new int[jumlah];
+        while (true)
+        {
+            acaksoal();
+            acakposisi();
+            simpanJawaban(hasilHitung);
+            Trueopsi = dbJwb[0];
+            cekJawabanSama();
+            for (int i = 0; i < jumlah; i++)
+            {
+                var enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                cekobjek++;
+                enemy.GetComponent<Rigidbody>().drag = speed;
+                spawntex(dbpos[i], i);
+                yield return new WaitForSeconds(delayspawn);
+            }
+            // speed drops before this test, so delay stops shrinking once speed is 1.
+            if (speed > 1f)
+            {
+                speed--;
+            }
+            yield return new WaitForSeconds(delay);
+            if (speed > 1f)
+            {
+                delay -= 1.5f;
+            }
+            // Three mistakes end the game. timeScale 0 halts this coroutine's WaitForSeconds until
+            // it is restored elsewhere.
+            if (kesalahan > 2)
+            {
+                if (!panelNextLevel.gameObject.activeInHierarchy)
+                {
+                    gameover.enabled = false;
+                    butover.gameObject.SetActive(false);
+                    berhasil.enabled = true;
+                    butasil.gameObject.SetActive(true);
+                    panelNextLevel.gameObject.SetActive(true);
+                    Time.timeScale = 0f;
+                    scoremuncul.enabled = true;
+                    scoremuncul.text = "Score : " + score;
+                }
+                else
+                {
+                    panelNextLevel.gameObject.SetActive(false);
+                    Time.timeScale = 1f;
+                }
+                
+            }
+        }
+
+
+    }
+
+}
