@@ -181,22 +181,23 @@ public class KomboSoal : MonoBehaviour {
 		
 		while(true) {
 			acaksoal ();
+			acakposisi ();
 			simpanJawaban (hasilHitung);
 			Trueopsi = dbJwb [0];
 			cekJawabanSama ();
 
 			for (int i = 0; i < jumlah; i++) {
-				// Enemies spawn at posisi[i] in order, so the correct answer always appears at
-				// posisi[0].
-				Instantiate (objek [randomenemy ()], posisi [i].position, posisi [i].rotation);
-				spawntex (i, i);
+				// Enemies spawn at the shuffled posisi[dbpos[i]], so the correct answer lands at a
+				// random position.
+				Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation);
+				spawntex (dbpos [i], i);
 				yield return new WaitForSeconds (delayspawn);
 			}
 			
 			yield return new WaitForSeconds(delay);
 			
-			// Exactly three mistakes end the wave loop.
-			if (kesalahan == 3)
+			// Three or more mistakes end the wave loop.
+			if (kesalahan >= 3)
 			{
 				Debug.Log ("GAME OVER");
 				break;

@@ -169,9 +169,7 @@ public class Level10Adv : MonoBehaviour {
                 enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
-                // The label uses index i, not dbpos[i], so labels stay in fixed slots while
-                // enemies are shuffled. Label and enemy positions can differ.
-                spawntex(i, i);
+                spawntex(dbpos[i], i);
                 yield return new WaitForSeconds(delayspawn);
             }
             // Drag drops by one per wave down to 1, starting at 13, so objects fall faster each

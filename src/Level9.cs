@@ -208,7 +208,7 @@ public class Level9 : MonoBehaviour {
 				GameObject enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation) as GameObject;
 				cekobjek ++;
 				enemy.GetComponent<Rigidbody> ().drag = speed;
-				spawntex (i, i);
+				spawntex (dbpos [i], i);
 				yield return new WaitForSeconds (delayspawn);
 			}
 			

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Hit handler for a Level4Adv label. A match scores and a mismatch adds to kesalahan.
+/// Hit handler for a Level4 label. A match scores and a mismatch adds to kesalahan.
 /// </summary>
 public class SentuhanTextlevel4 : MonoBehaviour {
 	
@@ -9,14 +9,14 @@ public class SentuhanTextlevel4 : MonoBehaviour {
 	public GameObject explosion;
 	public int scoreValue;
 	
-	Level4Adv gameController;
+	Level4 gameController;
 	
 	void Start ()
 	{
 		GameObject gameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
 		if (gameControllerObject != null) 
 		{
-			gameController = gameControllerObject.GetComponent <Level4Adv> ();
+			gameController = gameControllerObject.GetComponent <Level4> ();
 		}
 		
 		if (gameController == null) 

@@ -162,8 +162,8 @@ public class SpwanObject : MonoBehaviour {
             }
             yield return new WaitForSeconds(delay);
             // The loss check only runs after a full wave plus delay, so extra mistakes during a
-            // wave are not caught immediately, and the exact value 3 must be hit.
-            if (kesalahan == 3) {
+            // wave are not caught immediately; three or more end the game.
+            if (kesalahan >= 3) {
                 Debug.Log("GAME OVER");
                 break;
             }

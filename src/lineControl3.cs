@@ -58,7 +58,7 @@ public class lineControl3 : MonoBehaviour {
 
 		// Each outer pass takes angka2 downward steps, then labels the last mark reached with j.
 		// For 10 / 2, pass 1 draws 11→10 and 10→9 and puts 1 at pos[8].
-		for(int j = 1; j <= angka1; j++)
+		for(int j = 1; j <= angka1 / angka2; j++)
 		{
 			for(int i = 1; i <= angka2; i++)
 			{

@@ -155,7 +155,6 @@ public class muli : NetworkBehaviour {
     {
         
         // Slot 0 is always the correct sum and slot j, from 1 to 4, holds a candidate answer.
-        dbJwb = new int[5];
         dbJwb[0] = hasil;
         dbJwb[j] = jwb;
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace WorldToScreen
 {
-public class playerMovementblutot : MonoBehaviour 
+public class playerMovementblutot : TestActor 
 {
 	private muli gameController;
 	public GameObject peluru;

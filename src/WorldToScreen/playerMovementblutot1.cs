@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace WorldToScreen
 {
-public class playerMovementblutot1 : MonoBehaviour 
+public class playerMovementblutot1 : TestActor 
 {
 	private muli gameController;
 	public GameObject peluru;
