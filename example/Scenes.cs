@@ -36,6 +36,26 @@ public static class Scenes
             Button("Back", null, () => sm.loadscene("Main_menu"));
         });
         Add("Multiplayer", Multiplayer);
+        Resources();
+    }
+
+    /// <summary>
+    /// The game's Resources: "bangke", and "0"…"18", the match's answers. The art is missing: each is
+    /// blank but for its name and what the scripts need on it.
+    /// </summary>
+    static void Resources()
+    {
+        Engine.resources["bangke"] = Engine.Prefab("bangke", typeof(RectTransform));
+        GameObject explosion = Engine.Prefab("explosion");
+        for (int n = 0; n <= 18; n++)
+        {
+            GameObject answer = Engine.Prefab(n.ToString(), typeof(Collider), typeof(SentuhanTextBluto), typeof(penggerak_enemyblutot));
+            answer.tag = n.ToString();
+            answer.GetComponent<Collider>().size = new Vector3(40, 10, 10);
+            answer.GetComponent<SentuhanTextBluto>().explosion = explosion;
+            answer.GetComponent<penggerak_enemyblutot>().kecepatan = 10;
+            Engine.resources[n.ToString()] = answer;
+        }
     }
 
     static void Add(string name, Action build) => Engine.scenes.Add(new System.Collections.Generic.KeyValuePair<string, Action>(name, build));
@@ -220,22 +240,12 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The two-player match, laid out on the ground: players at z 0 shoot along +z at answers that come
-    /// towards them. Resources "0"…"18" are the answers, blank but for their number.
+    /// The two-player match, laid out on the ground: players at z 0 shoot along +z at the answers
+    /// (Resources "0"…"18") that come towards them.
     /// </summary>
     static void Multiplayer()
     {
         MainCamera(0, 100, -50);
-        GameObject explosion = Engine.Prefab("explosion");
-        for (int n = 0; n <= 18; n++)
-        {
-            GameObject answer = Engine.Prefab(n.ToString(), typeof(Collider), typeof(SentuhanTextBluto), typeof(penggerak_enemyblutot));
-            answer.tag = n.ToString();
-            answer.GetComponent<Collider>().size = new Vector3(40, 10, 10);
-            answer.GetComponent<SentuhanTextBluto>().explosion = explosion;
-            answer.GetComponent<penggerak_enemyblutot>().kecepatan = 10;
-            Engine.resources[n.ToString()] = answer;
-        }
         GameObject enemy = Engine.Prefab("enemy", typeof(penggerak_enemyblutot));
         enemy.GetComponent<penggerak_enemyblutot>().kecepatan = 10;
 

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destroyed;
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
@@ -90,6 +90,7 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 

@@ -1,0 +1,65 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests
+{
+    /// <summary>Jobs 4, 5 and 6: a level of each difficulty, played through its first round.</summary>
+    [Theory]
+    [InlineData("Level1")]
+    [InlineData("Level1mod")]
+    [InlineData("Level1Adv")]
+    public void TheRightAnswerScoresAndThreeMistakesEndTheRound(string scene)
+    {
+        Play.Open(scene);
+        dynamic level = Play.Controller();
+        Assert.NotEqual("", Play.Text("soal"));
+        Play.Until(() => Play.Targets().Count == 5);
+        string answer = level.Trueopsi.ToString();
+        Assert.Single(Play.Targets(), t => Play.Number(t) == answer);
+
+        Play.Shoot(Play.Targets().First(t => Play.Number(t) == answer));
+        Assert.Equal("Score: 10", Play.Text("scoreText"));
+        foreach (GameObject wrong in Play.Targets().Where(t => Play.Number(t) != answer).Take(3).ToList()) Play.Shoot(wrong);
+        Assert.Equal(3, (int)level.kesalahan);
+        Assert.Null(Play.Find("panelNextLevel"));
+
+        Play.Until(() => Time.timeScale == 0, 30);
+        Assert.Equal("Score : 10", Play.Text("scoremuncul"));
+        Assert.NotNull(Play.Find("Next"));
+        Assert.DoesNotContain(Engine.log, line => line.StartsWith("Error"));
+    }
+}
+
+public class LevelRuleTests
+{
+    /// <summary>The label over each target is the number its hit handler scores for (Level4's handler, Level9's and Level10Adv's labels).</summary>
+    [Theory]
+    [InlineData("Level4")]
+    [InlineData("Level9")]
+    [InlineData("Level10Adv")]
+    public void EachTargetCarriesItsOwnLabel(string scene)
+    {
+        Play.Open(scene);
+        Play.Until(() => Play.Targets().Count == 5);
+        foreach (GameObject target in Play.Targets())
+        {
+            Vector3 t = target.transform.position;
+            Text label = Play.All<Text>().Single(l => l.name == "label(Clone)" && System.Math.Abs(l.transform.position.x - t.x) < 0.6f && System.Math.Abs(l.transform.position.y - t.y - 0.8f) < 0.1f);
+            Assert.Equal(Play.Number(target), label.text);
+        }
+    }
+
+    [Fact]
+    public void AWrongHitCountsAMistakeAndScoresNothing()
+    {
+        Play.Open("Level2");
+        dynamic level = Play.Controller();
+        Play.Until(() => Play.Targets().Count == 5);
+        Play.Shoot(Play.Targets().First(t => Play.Number(t) != level.Trueopsi.ToString()));
+        Assert.Equal(1, (int)level.kesalahan);
+        Assert.Equal("Score: 0", Play.Text("scoreText"));
+        Assert.NotNull(Play.Find("explosion(Clone)"));
+    }
+}
