@@ -149,10 +149,12 @@ public static class Scenes
         Transform canvas = Canvas();
         GameObject explosion = Engine.Prefab("explosion");
         GameObject label = Engine.Prefab("label", typeof(Text), typeof(Rigidbody));
+        label.GetComponent<Rigidbody>().drag = 13;
         GameObject[] enemies = new GameObject[2];
         for (int k = 0; k < enemies.Length; k++)
         {
             enemies[k] = Engine.Prefab("enemy" + (k + 1), typeof(Rigidbody), typeof(Collider), typeof(AudioSource));
+            enemies[k].GetComponent<Rigidbody>().drag = 13;
             Component handler = enemies[k].AddComponent(Script(handlerName));
             Set(handler, "explosion", explosion);
             Set(handler, "scoreValue", 10);

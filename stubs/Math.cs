@@ -86,7 +86,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static System.Random generator = new System.Random();
+        static System.Random generator = new System.Random();
+        public static void InitState(int seed) => generator = new System.Random(seed);
         /// <summary>The maximum is excluded; an empty range gives min.</summary>
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
     }

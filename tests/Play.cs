@@ -15,6 +15,7 @@ static class Play
     public static void NewRun(string scene)
     {
         Engine.Reset();
+        UnityEngine.Random.InitState(7);
         Buttonsetting.releasedLevelStatic = 1;
         Scenes.Register();
         Engine.LoadScene(scene);
