@@ -39,9 +39,10 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-        /// <summary>A fresh engine: no objects, time and input cleared, stand-in devices as new.</summary>
+        /// <summary>A fresh engine: the scene unloaded, time and input cleared, stand-in devices as new.</summary>
         public static void Reset()
         {
+            foreach (GameObject g in objects.ToList()) DestroyNow(g);
             objects.Clear(); destroyQueue.Clear(); scenes.Clear(); resources.Clear(); log.Clear();
             touching.Clear(); guiButtons.Clear(); guiLabels.Clear(); keysDown.Clear(); buttons.Clear(); axes.Clear();
             touch = null; guiClick = null; pendingScene = null; sceneName = null; quit = false;
