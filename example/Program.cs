@@ -46,7 +46,8 @@ public static class Program
                     Engine.touch = null;
                     return true;
                 case "key":
-                    Engine.keysDown.Add(Enum.Parse<KeyCode>(words[1]));
+                    if (!Enum.TryParse(words[1], out KeyCode key)) return false;
+                    Engine.keysDown.Add(key);
                     Engine.Frame();
                     return true;
                 case "button":

@@ -39,8 +39,6 @@ namespace UnityEngine
         internal bool prefab;
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A RectTransform among the types stands in for the Transform, as for UI objects.</summary>
         public GameObject(string name, params Type[] types)
         {
@@ -163,15 +161,13 @@ namespace UnityEngine
             StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName, 0).Invoke(this, null));
     }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class Coroutine : YieldInstruction
+    public class Coroutine
     {
         internal IEnumerator routine;
         internal MonoBehaviour owner;

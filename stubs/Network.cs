@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public enum NetworkPeerType { Disconnected, Server, Client }
 
-    public enum RPCMode { Server, Others, All }
+    public enum RPCMode { All }
 
     public enum NetworkConnectionError { NoError }
 

@@ -88,10 +88,10 @@ namespace UnityEngine
     public class LineRenderer : Component
     {
         readonly Vector3[] positions = new Vector3[2];
-        public float startWidth, endWidth;
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
         public Vector3 GetPosition(int index) => positions[index];
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        /// <summary>Nothing is drawn, so the width has no effect.</summary>
+        public void SetWidth(float start, float end) { }
     }
 
     public static class GUI
