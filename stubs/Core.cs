@@ -28,8 +28,6 @@ namespace UnityEngine
             Array.Copy(found, result, found.Length);
             return (Object[])result;
         }
-
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
