@@ -22,10 +22,8 @@ namespace UnityEngine
 
     public class NetworkView : Behaviour
     {
-        internal NetworkPlayer owner;
-
-        /// <summary>True for what this peer made.</summary>
-        public bool isMine => owner.index == Network.player.index;
+        /// <summary>True for what this peer made: here everything, as this peer is the only one.</summary>
+        public bool isMine => true;
 
         /// <summary>Calls the named method on the scripts of this object now.</summary>
         public void RPC(string name, RPCMode mode, params object[] args)
@@ -38,7 +36,7 @@ namespace UnityEngine
     {
         static readonly List<KeyValuePair<NetworkPlayer, GameObject>> made = new List<KeyValuePair<NetworkPlayer, GameObject>>();
         public static NetworkPeerType peerType;
-        public static NetworkPlayer player => new NetworkPlayer();
+        static NetworkPlayer player => new NetworkPlayer();
         public static bool isServer => peerType == NetworkPeerType.Server;
 
         internal static void Reset()
@@ -72,10 +70,7 @@ namespace UnityEngine
         public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
         {
             Object copy = Engine.Clone(prefab, position, rotation);
-            GameObject g = copy as GameObject ?? ((Component)copy).gameObject;
-            NetworkView view = g.GetComponent<NetworkView>();
-            if (view != null) view.owner = player;
-            made.Add(new KeyValuePair<NetworkPlayer, GameObject>(player, g));
+            made.Add(new KeyValuePair<NetworkPlayer, GameObject>(player, copy as GameObject ?? ((Component)copy).gameObject));
             return copy;
         }
 
