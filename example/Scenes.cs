@@ -141,7 +141,7 @@ public static class Scenes
     /// <summary>
     /// A level: the controller tagged GameController with the fields the level scripts share, falling
     /// targets carrying the hit handler, the player, the Boundary, the end panel, the Buttonsetting and
-    /// the pause menu.
+    /// the pause menu, whose Menu goes back to the level menu.
     /// </summary>
     static void Level(string controllerName, string handlerName, string menu, string next, int released)
     {
@@ -183,7 +183,8 @@ public static class Scenes
         GameObject panel = Obj("panelNextLevel", canvas);
         RawImage gameover = Obj("gameover", panel.transform).AddComponent<RawImage>();
         RawImage berhasil = Obj("berhasil", panel.transform).AddComponent<RawImage>();
-        Button butover = Button("Menu", panel.transform, (Action)Delegate.CreateDelegate(typeof(Action), buttonsetting, menu));
+        Action toMenu = (Action)Delegate.CreateDelegate(typeof(Action), buttonsetting, menu);
+        Button butover = Button("Menu", panel.transform, toMenu);
         Button butasil = Button("Next", panel.transform, buttonsetting.ButtonNextLevel);
         Text scoremuncul = Label("scoremuncul", panel.transform);
         panel.SetActive(false);
@@ -192,6 +193,7 @@ public static class Scenes
         pause pauser = Obj("pause").AddComponent<pause>();
         pauser.canvas = pauseMenu.transform;
         Button("Pause", canvas, pauser.menupause);
+        Button("Menu", pauseMenu.transform, toMenu);
 
         GameObject controller = Obj("GameController");
         controller.tag = "GameController";

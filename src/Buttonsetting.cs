@@ -22,6 +22,7 @@ public class Buttonsetting : MonoBehaviour
     {
         // LoadScene takes effect at the end of the frame, so the save below still runs.
         SceneManager.LoadScene(nextLevel);
+        Time.timeScale = 1;
         // Progress only moves up. An equal value just rewrites the same number.
         if (releasedLevelStatic <= releasedLevel)
         {
@@ -36,16 +37,19 @@ public class Buttonsetting : MonoBehaviour
     {
         GetComponent<AudioSource>().Play();
         SceneManager.LoadScene("levelmanager Beginer");
+        Time.timeScale = 1;
     }
     public void ButtonMenuMod()
     {
         GetComponent<AudioSource>().Play();
         SceneManager.LoadScene("levelmanager Moderate");
+        Time.timeScale = 1;
     }
     public void ButtonMenuAdv()
     {
         GetComponent<AudioSource>().Play();
         SceneManager.LoadScene("levelmanager Advance");
+        Time.timeScale = 1;
     }
 
         /// <summary>

@@ -68,9 +68,7 @@ public class MenuTests
     public void NextLevelSavesProgressThatANewRunKeeps()
     {
         Play.Open("Level1");
-        Play.Until(() => Play.Targets().Count == 5);
-        foreach (GameObject wrong in Play.Targets().Where(t => Play.Number(t) != Play.Controller().Trueopsi.ToString()).Take(3).ToList()) Play.Shoot(wrong);
-        Play.Until(() => Play.Find("Next") != null, 30);
+        Play.LoseRound();
         Play.Click("Next");
         Assert.Equal("Level2", Engine.sceneName);
         Assert.Equal(2, PlayerPrefs.GetInt("Level", 0));
@@ -95,17 +93,35 @@ public class MenuTests
         Assert.False(File.Exists(SavedFile));
     }
 
+    /// <summary>The pause menu's Menu goes back to the level's own level menu, with time running again.</summary>
     [Theory]
-    [InlineData("ButtonMenu", "levelmanager Beginer")]
-    [InlineData("ButtonMenuMod", "levelmanager Moderate")]
-    [InlineData("ButtonMenuAdv", "levelmanager Advance")]
-    public void MenuButtonsGoBackToTheirLevelMenu(string method, string menu)
+    [InlineData("Level3", "levelmanager Beginer")]
+    [InlineData("Level3mod", "levelmanager Moderate")]
+    [InlineData("Level3Adv", "levelmanager Advance")]
+    public void MenuButtonsGoBackToTheirLevelMenu(string level, string menu)
     {
-        Play.Open("Level3");
-        Buttonsetting settings = Play.Find("Buttonsetting").GetComponent<Buttonsetting>();
-        typeof(Buttonsetting).GetMethod(method).Invoke(settings, null);
-        Engine.Frame();
+        Play.Open(level);
+        AudioSource click = Play.Find("Buttonsetting").GetComponent<AudioSource>();
+        Engine.Run(1);
+        Assert.False(Engine.Click("Menu"));
+        Play.Click("Pause");
+        Assert.Equal(0, Time.timeScale);
+        Play.Click("Menu");
         Assert.Equal(menu, Engine.sceneName);
-        Assert.Equal(1, settings.GetComponent<AudioSource>().plays);
+        Assert.Equal(1, click.plays);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    /// <summary>Leaving a level by its end panel lets time run in what opens next.</summary>
+    [Fact]
+    public void ALessonOpenedAfterALevelRuns()
+    {
+        Play.Open("Level10");
+        Play.LoseRound();
+        Play.Click("Next");
+        Play.Click("Back");
+        Play.Click("Penjumlahan");
+        Engine.Run(90);
+        Assert.Equal("3 + 4 = 7", Play.Text("teks1"));
     }
 }

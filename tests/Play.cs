@@ -78,6 +78,14 @@ static class Play
         Assert.True(condition(), "did not happen in " + seconds + " s");
     }
 
+    /// <summary>Shoots three wrong targets and waits for the end panel.</summary>
+    public static void LoseRound()
+    {
+        Until(() => Targets().Count == 5);
+        foreach (GameObject wrong in Targets().Where(t => Number(t) != Controller().Trueopsi.ToString()).Take(3).ToList()) Shoot(wrong);
+        Until(() => Find("Next") != null, 30);
+    }
+
     /// <summary>Moves the player under the target with touches on either half, then fires from the middle.</summary>
     public static void Shoot(GameObject target)
     {
