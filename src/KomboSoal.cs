@@ -64,6 +64,7 @@ public class KomboSoal : MonoBehaviour {
 					// A rerolled value stays within the same 1 to 17 range.
 					int jwbsementara = Random.Range (1, 18);
 					dbJwb [q] = jwbsementara;
+					p = -1; // the new value is checked against every slot again
 				}
 			}
 		}
@@ -152,6 +153,7 @@ public class KomboSoal : MonoBehaviour {
 					}
 					int jwbsementara = Random.Range (0, jumlah);
 					dbpos[i] = jwbsementara;
+					j = -1; // the new position is checked against every slot again
 				}
 			}
 		}

@@ -55,7 +55,7 @@ public class Level10 : MonoBehaviour
         }
     }
     /// <summary>
-    /// A single pass; a reroll can still clash with an earlier slot.
+    /// A single pass; a reroll is checked again against every slot.
     /// </summary>
     void cekJawabanSama()
     {
@@ -74,6 +74,7 @@ public class Level10 : MonoBehaviour
                     {
                         acak = Random.Range(1, 10);
                         dbJwb[i] = acak;
+                        j = -1; // the new value is checked against every slot again
                     }
 
                 }

@@ -69,14 +69,15 @@ public class Level10Adv : MonoBehaviour {
                 }
             }
         }
-        // The second pass lowers the chance that a replacement in the first pass recreated a
-        // duplicate, but does not rule it out.
+        // The second pass rechecks each of its replacements against every slot, so no duplicate
+        // that the first pass recreated is left.
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
                         kunciJwb = Random.Range(100, 999);
                         dbJwb[i] = kunciJwb;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

@@ -50,7 +50,7 @@ public class Level10mod : MonoBehaviour
 
     /// <summary>
     /// One pass re-rolls any wrong answer equal to an earlier or later entry; a re-rolled value is
-    /// not checked again against entries already passed.
+    /// checked again against every entry.
     /// </summary>
     private void cekJawabanSama()
     {
@@ -65,6 +65,7 @@ public class Level10mod : MonoBehaviour
 
                     temp = Random.Range(1, 10);
                     dbJwb[ib] = temp;
+                    ic = -1; // the new value is checked against every slot again
                 }
 
 

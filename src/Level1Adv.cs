@@ -68,14 +68,15 @@ public class Level1Adv : MonoBehaviour {
                 }
             }
         }
-        // This repeat pass reduces, but does not eliminate, duplicates that were reintroduced by
-        // the first pass.
+        // This repeat pass removes duplicates that were reintroduced by the first pass, and
+        // rechecks each of its own redraws.
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
                         kunciJwb = Random.Range(100, 1008);
                         dbJwb[i] = kunciJwb;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

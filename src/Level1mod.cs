@@ -66,8 +66,8 @@ public class Level1mod : MonoBehaviour
 
             }
         }
-        // A second identical pass catches duplicates created by re-rolls in the first pass,
-        // lowering but not removing the chance of repeats.
+        // A second pass catches duplicates created by re-rolls in the first pass and rechecks
+        // its own re-rolls, so no repeat is left.
         for(int id = 1; id < jumlah; id++)
         {
             for(int ie = 0; ie < jumlah; ie++)
@@ -78,6 +78,7 @@ public class Level1mod : MonoBehaviour
 
                     temp = Random.Range(102, 200);
                     dbJwb[id] = temp;
+                    ie = -1; // the new value is checked against every slot again
                 }
             }
         }

@@ -59,8 +59,8 @@ public class Level2 : MonoBehaviour
 
     }
     /// <summary>
-    /// A single pass over slots 1 and up; a reroll can clash with an earlier slot, so duplicates
-    /// can remain.
+    /// A single pass over slots 1 and up; a reroll is checked again against every slot, so no
+    /// duplicates remain.
     /// </summary>
     void cekJawabanSama()
     {
@@ -81,6 +81,7 @@ public class Level2 : MonoBehaviour
                    acak=Random.Range(22,40);
                     
                    dbJwb[i]=acak;
+                   j = -1; // the new value is checked against every slot again
                    }
                    
                }

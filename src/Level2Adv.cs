@@ -67,14 +67,15 @@ public class Level2Adv : MonoBehaviour {
                 }
             }
         }
-        // The second dedupe pass cuts down on collisions created by the first, without
-        // guaranteeing uniqueness.
+        // The second dedupe pass removes collisions created by the first, rechecking each of
+        // its redraws.
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
                         kunciJwb = Random.Range(100, 1098);
                         dbJwb[i] = kunciJwb;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

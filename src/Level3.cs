@@ -58,7 +58,7 @@ public class Level3 : MonoBehaviour
 
     }
     /// <summary>
-    /// Single pass; a rerolled value can repeat one already checked.
+    /// Single pass; a rerolled value is checked again against every slot.
     /// </summary>
     void cekJawabanSama()
     {
@@ -79,6 +79,7 @@ public class Level3 : MonoBehaviour
                    acak=Random.Range(42,60);
                     
                    dbJwb[i]=acak;
+                   j = -1; // the new value is checked against every slot again
                    }
                    
                }

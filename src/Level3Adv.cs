@@ -67,7 +67,7 @@ public class Level3Adv : MonoBehaviour {
 
 	/// <summary>
 	/// Replaces any wrong answer equal to an earlier or later slot; two passes are run because a
-	/// redraw can collide again, and a third collision is still possible.
+	/// redraw can collide again, and the second rechecks each of its redraws.
 	/// </summary>
 	void cekJawabanSama(){
 		int randomvalue;
@@ -96,6 +96,7 @@ public class Level3Adv : MonoBehaviour {
 						
 						randomvalue = Random.Range (100, 1098);
 						dbJwb[i] = randomvalue;
+						j = -1; // the new value is checked against every slot again
 					}
 				}
 				

@@ -48,8 +48,8 @@ public class Level3mod : MonoBehaviour
     }
 
     /// <summary>
-    /// A single pass re-rolls any wrong answer that matches another entry; re-rolled values are not
-    /// rechecked against earlier slots.
+    /// A single pass re-rolls any wrong answer that matches another entry; re-rolled values are
+    /// rechecked against every slot.
     /// </summary>
     private void cekJawabanSama()
     {
@@ -64,6 +64,7 @@ public class Level3mod : MonoBehaviour
 
                     temp = Random.Range(402, 600);
                     dbJwb[ib] = temp;
+                    ic = -1; // the new value is checked against every slot again
                 }
 
 

@@ -74,7 +74,7 @@ public class Level4 : MonoBehaviour
     }
     /// <summary>
     /// Rerolls any distractor that equals an earlier or later slot. Slot 0 is never rewritten, so
-    /// the correct answer survives. A single pass does not re-check the rerolled values.
+    /// the correct answer survives. A rerolled value is checked again against every slot.
     /// </summary>
     void cekJawabanSama()
     {
@@ -92,6 +92,7 @@ public class Level4 : MonoBehaviour
                     {
                         n = Random.Range(62, 80);
                         dbJwb[i] = n;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

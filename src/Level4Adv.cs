@@ -65,7 +65,7 @@ public class Level4Adv : MonoBehaviour {
 
 	/// <summary>
 	/// Redraws wrong answers that repeat another slot; the second pass catches collisions made by
-	/// the first, though one can still survive.
+	/// the first and rechecks its own redraws.
 	/// </summary>
 	void cekJawabanSama(){
 		int randomvalue;
@@ -94,6 +94,7 @@ public class Level4Adv : MonoBehaviour {
 						
 						randomvalue = Random.Range (91, 990);
 						dbJwb[i] = randomvalue;
+						j = -1; // the new value is checked against every slot again
 					}
 				}
 				

@@ -75,7 +75,7 @@ public class Level5 : MonoBehaviour
     }
     /// <summary>
     /// Rerolls distractors that collide with another slot. Slot 0 is never changed. Rerolled values
-    /// are not checked again.
+    /// are checked again.
     /// </summary>
     void cekJawabanSama()
     {
@@ -93,6 +93,7 @@ public class Level5 : MonoBehaviour
                     {
                         n = Random.Range(81, 100);
                         dbJwb[i] = n;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

@@ -64,8 +64,8 @@ public class Level5Adv : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Two passes redraw wrong answers equal to any other slot; a clash can still remain after the
-	/// second pass.
+	/// Two passes redraw wrong answers equal to any other slot; the second pass rechecks its
+	/// redraws, so no clash remains.
 	/// </summary>
 	void cekJawabanSama(){
 		int randomvalue;
@@ -94,6 +94,7 @@ public class Level5Adv : MonoBehaviour {
 						
 						randomvalue = Random.Range (89, 999);
 						dbJwb[i] = randomvalue;
+						j = -1; // the new value is checked against every slot again
 					}
 				}
 				

@@ -75,6 +75,7 @@ public class Level5mod : MonoBehaviour {
 					{
 						rand = Random.Range (0,49);
 						dbJwb [i] = rand;
+						j = -1; // the new value is checked against every slot again
 					}
 				}
 			}

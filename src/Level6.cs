@@ -76,7 +76,7 @@ public class Level6 : MonoBehaviour
     }
     /// <summary>
     /// Rerolls distractors that match any other slot and leaves slot 0 alone. A value produced by a
-    /// reroll is not rechecked.
+    /// reroll is rechecked.
     /// </summary>
     void cekJawabanSama()
     {
@@ -94,6 +94,7 @@ public class Level6 : MonoBehaviour
                     {
                         n = Random.Range(1, 10);
                         dbJwb[i] = n;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

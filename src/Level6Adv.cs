@@ -97,6 +97,7 @@ public class Level6Adv : MonoBehaviour {
 						
 						randomvalue = Random.Range (1, 899);
 						dbJwb[i] = randomvalue;
+						j = -1; // the new value is checked against every slot again
 					}
 				}
 				

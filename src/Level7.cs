@@ -74,8 +74,8 @@ public class Level7 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Duplicates of another slot are rerolled, and slot 0 is never touched. Rerolled values get no
-    /// second check.
+    /// Duplicates of another slot are rerolled, and slot 0 is never touched. Rerolled values are
+    /// checked again.
     /// </summary>
     void cekJawabanSama()
     {
@@ -93,6 +93,7 @@ public class Level7 : MonoBehaviour
                     {
                         n = Random.Range(1, 10);
                         dbJwb[i] = n;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

@@ -103,7 +103,8 @@ public class Level7Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 20); dbJwb[w] = c;
+                    c = Random.Range(1, 99); dbJwb[w] = c;
+                    x = -1; // the new value is checked against every slot again
 
 
                 }

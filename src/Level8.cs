@@ -74,7 +74,7 @@ public class Level8 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Rerolls distractors equal to another slot and keeps slot 0 fixed. Rerolled values are not
+    /// Rerolls distractors equal to another slot and keeps slot 0 fixed. Rerolled values are
     /// rechecked.
     /// </summary>
     void cekJawabanSama()
@@ -93,6 +93,7 @@ public class Level8 : MonoBehaviour
                     {
                         n = Random.Range(1, 10);
                         dbJwb[i] = n;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

@@ -103,7 +103,8 @@ public class Level8Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 111); dbJwb[w] = c;
+                    c = Random.Range(1, 999); dbJwb[w] = c;
+                    x = -1; // the new value is checked against every slot again
 
 
                 }

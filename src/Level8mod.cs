@@ -75,6 +75,7 @@ public class Level8mod : MonoBehaviour {
 					{
 						rand = Random.Range (0,199);
 						dbJwb [i] = rand;
+						j = -1; // the new value is checked against every slot again
 					}
 				}
 			}

@@ -79,6 +79,7 @@ public class Level9 : MonoBehaviour {
 					}
 					int jwbsementara = Random.Range (1, 10);
 					dbJwb [q] = jwbsementara;
+					p = -1; // the new value is checked against every slot again
 				}
 			}
 		}

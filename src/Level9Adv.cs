@@ -102,7 +102,8 @@ public class Level9Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 300); dbJwb[w] = c;
+                    c = Random.Range(1, 785); dbJwb[w] = c;
+                    x = -1; // the new value is checked against every slot again
 
 
                 }

@@ -59,8 +59,8 @@ public class Level9mod : MonoBehaviour
     }
     /// <summary>
     /// Redraws a decoy whenever it matches an earlier or later slot, so the correct answer never
-    /// appears twice. A redrawn value is compared only against the slots still left in the inner
-    /// loop.
+    /// appears twice. A redrawn value is compared against every slot
+    /// again.
     /// </summary>
     void cekJawabanSama()
     {
@@ -81,6 +81,7 @@ public class Level9mod : MonoBehaviour
 
                     temp = UnityEngine.Random.Range(1, 100);
                     dbJwb[i] = temp;
+                    j = -1; // the new value is checked against every slot again
                 }
             }
         }

@@ -51,8 +51,8 @@ public class SpwanObject : MonoBehaviour {
     }
 
     /// <summary>
-    /// A single pass only. A replacement value can collide with an earlier slot again, so
-    /// duplicates are not strictly ruled out.
+    /// A single pass; a replacement value is checked against every slot again, so no
+    /// duplicates remain.
     /// </summary>
     void cekJawabanSama() {
         int kunciJwb;
@@ -62,6 +62,7 @@ public class SpwanObject : MonoBehaviour {
                     if (i != j) {
                         kunciJwb = Random.Range(1, 10);
                         dbJwb[i] = kunciJwb;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
             }

@@ -74,7 +74,7 @@ public class Level1 : MonoBehaviour
 
     /// <summary>
     /// Rerolls any wrong answer equal to another slot; the second pass catches clashes made by the
-    /// first reroll, yet a clash can still remain.
+    /// first reroll and rechecks its own rerolls.
     /// </summary>
     void cekJawabanSama()
     {
@@ -114,6 +114,7 @@ public class Level1 : MonoBehaviour
                    {
                    acak=Random.Range(1,10);
                    dbJwb[i]=acak;
+                   j = -1; // the new value is checked against every slot again
                    }
                    
                }

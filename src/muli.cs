@@ -136,6 +136,7 @@ public class muli : NetworkBehaviour {
                     {
                         r = Random.Range(0, 9);
                         dbJwb[i] = r;
+                        j = -1; // the new value is checked against every slot again
                     }
                 }
 

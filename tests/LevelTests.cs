@@ -51,6 +51,38 @@ public class LevelRuleTests
         }
     }
 
+    /// <summary>Deals a round's options as waktu does: the question, the answers, the check for repeats.</summary>
+    static int[] Deal(MonoBehaviour level)
+    {
+        System.Type type = level.GetType();
+        System.Reflection.BindingFlags any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        type.GetMethod("acaksoal").Invoke(level, null);
+        type.GetMethod("acakposisi").Invoke(level, null);
+        type.GetMethod("simpanJawaban", any).Invoke(level, new[] { type.GetField("hasilHitung", any).GetValue(level) });
+        type.GetMethod("cekJawabanSama", any).Invoke(level, null);
+        return ((int[])type.GetField("dbJwb").GetValue(level)).ToArray();
+    }
+
+    /// <summary>No two options of a round show the same number or fall at the same place, so one target alone carries the answer.</summary>
+    [Theory]
+    [InlineData("Level4")]
+    [InlineData("Level7")]
+    [InlineData("Level8")]
+    [InlineData("Level9")]
+    [InlineData("Level10mod")]
+    [InlineData("KomboSoal")]
+    public void EveryOptionOfARoundIsDifferent(string scene)
+    {
+        Play.Open(scene);
+        MonoBehaviour level = Play.Controller();
+        for (int round = 0; round < 2000; round++)
+        {
+            int[] options = Deal(level);
+            Assert.Equal(options.Length, options.Distinct().Count());
+            Assert.Equal(options.Length, ((int[])((dynamic)level).dbpos).Distinct().Count());
+        }
+    }
+
     [Fact]
     public void AWrongHitCountsAMistakeAndScoresNothing()
     {
