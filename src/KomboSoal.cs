@@ -173,7 +173,7 @@ public class KomboSoal : MonoBehaviour {
 	
 	int randomenemy()
 	{
-		return Random.Range(0,objek.Length - 1);
+		return Random.Range(0,objek.Length);
 	}
 	
 	IEnumerator waktu() 

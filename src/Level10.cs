@@ -197,11 +197,11 @@ public class Level10 : MonoBehaviour
         scoreText.text = "Score: " + score;
     }
     /// <summary>
-    /// The int upper bound is exclusive, so the last prefab in objek is never picked.
+    /// The int upper bound is exclusive, so any prefab in objek can be picked.
     /// </summary>
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
     IEnumerator waktu()
     {

@@ -154,7 +154,7 @@ public class Level10Adv : MonoBehaviour {
     }
 
     int randomenemy() {
-        int array = Random.Range(0, objek.Length - 1);
+        int array = Random.Range(0, objek.Length);
         return array;
     }
     IEnumerator waktu() {

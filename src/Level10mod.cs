@@ -182,9 +182,8 @@ public class Level10mod : MonoBehaviour
 
     int randomenemy()
     {
-        // Random.Range with ints excludes the upper bound, so the last prefab in objek is never
-        // picked; objek needs at least two entries.
-        return Random.Range(0, objek.Length - 1);
+        // Random.Range with ints excludes the upper bound, so any prefab in objek can be picked.
+        return Random.Range(0, objek.Length);
     }
 
 

@@ -152,7 +152,7 @@ public class Level1Adv : MonoBehaviour {
     }
 
     int randomenemy() {
-        int array = Random.Range(0, objek.Length - 1);
+        int array = Random.Range(0, objek.Length);
         return array;
     }
 

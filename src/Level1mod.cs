@@ -184,8 +184,8 @@ public class Level1mod : MonoBehaviour
 
     int randomenemy()
     {
-        // The int overload excludes the upper bound, so the last prefab in objek is never chosen.
-        return Random.Range(0, objek.Length - 1);
+        // The int overload excludes the upper bound, so any prefab in objek can be chosen.
+        return Random.Range(0, objek.Length);
     }
 
    

@@ -191,11 +191,11 @@ public class Level2 : MonoBehaviour
     }
 
       /// <summary>
-      /// The int upper bound is exclusive, so the last entry of objek is never spawned.
+      /// The int upper bound is exclusive, so any entry of objek can be spawned.
       /// </summary>
       int randomenemy()
    {
-       return Random.Range(0,objek.Length-1);
+       return Random.Range(0,objek.Length);
    }
     IEnumerator waktu()
     {

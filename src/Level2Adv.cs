@@ -151,7 +151,7 @@ public class Level2Adv : MonoBehaviour {
     }
 
     int randomenemy() {
-        int array = Random.Range(0, objek.Length - 1);
+        int array = Random.Range(0, objek.Length);
         return array;
     }
 

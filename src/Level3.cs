@@ -186,11 +186,11 @@ public class Level3 : MonoBehaviour
 
       
      /// <summary>
-     /// The int upper bound is exclusive, so the last prefab is never used.
+     /// The int upper bound is exclusive, so any prefab can be used.
      /// </summary>
      int randomenemy()
    {
-       return Random.Range(0,objek.Length-1);
+       return Random.Range(0,objek.Length);
    }
     IEnumerator waktu()
     {

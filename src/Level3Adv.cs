@@ -178,9 +178,9 @@ public class Level3Adv : MonoBehaviour {
 		scoreText.text = "Score: " + score;
 	}
 	int randomenemy(){
-		// The int overload excludes the max, so the last prefab in objek is never picked; with one
+		// The int overload excludes the max, so any prefab in objek can be picked; with one
 		// prefab this returns 0.
-		return Random.Range (0, objek.Length-1);
+		return Random.Range (0, objek.Length);
 	}
 
 	IEnumerator waktu(){

@@ -171,8 +171,8 @@ public class Level3mod : MonoBehaviour
 
     int randomenemy()
     {
-        // The int overload excludes the upper bound, so the last prefab in objek is never spawned.
-        return Random.Range(0, objek.Length - 1);
+        // The int overload excludes the upper bound, so any prefab in objek can be spawned.
+        return Random.Range(0, objek.Length);
     }
 
 

@@ -190,7 +190,7 @@ public class Level4 : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu()

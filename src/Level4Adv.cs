@@ -185,8 +185,8 @@ public class Level4Adv : MonoBehaviour {
 		scoreText.text = "Score: " + score;
 	}
 	int randomenemy(){
-		// The max is exclusive, so the last prefab in objek is never spawned.
-		return Random.Range (0, objek.Length-1);
+		// The max is exclusive, so any prefab in objek can be spawned.
+		return Random.Range (0, objek.Length);
 	}
 
 	IEnumerator waktu(){

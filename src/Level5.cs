@@ -189,7 +189,7 @@ public class Level5 : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu()

@@ -184,8 +184,8 @@ public class Level5Adv : MonoBehaviour {
 		scoreText.text = "Score: " + score;
 	}
 	int randomenemy(){
-		// Exclusive max means the final objek entry never spawns.
-		return Random.Range (0, objek.Length-1);
+		// Exclusive max means the final objek entry can spawn too.
+		return Random.Range (0, objek.Length);
 	}
 
 	IEnumerator waktu(){

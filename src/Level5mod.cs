@@ -182,7 +182,7 @@ public class Level5mod : MonoBehaviour {
 	int randomenemy ()
 	{
 
-		return	Random.Range(0, objek.Length-1);
+		return	Random.Range(0, objek.Length);
 
 	}
 	IEnumerator waktu()

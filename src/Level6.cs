@@ -202,7 +202,7 @@ public class Level6 : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu()

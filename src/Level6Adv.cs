@@ -186,8 +186,8 @@ public class Level6Adv : MonoBehaviour {
 		scoreText.text = "Score: " + score;
 	}
 	int randomenemy(){
-		// The last objek prefab is never chosen because the max is exclusive.
-		return Random.Range (0, objek.Length-1);
+		// The last objek prefab can be chosen too, because the max is exclusive.
+		return Random.Range (0, objek.Length);
 	}
 
 	IEnumerator waktu(){

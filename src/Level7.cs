@@ -200,7 +200,7 @@ public class Level7 : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu()

@@ -232,7 +232,7 @@ public class Level7Adv : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
     /// <summary>
     /// The arrays are sized once here, so changing `jumlah` during play has no effect on them.

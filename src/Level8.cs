@@ -201,7 +201,7 @@ public class Level8 : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu()

@@ -230,7 +230,7 @@ public class Level8Adv : MonoBehaviour
     }
     int randomenemy()
     {
-        return Random.Range(0, objek.Length - 1);
+        return Random.Range(0, objek.Length);
     }
     /// <summary>
     /// The arrays are sized once here, so changing `jumlah` during play has no effect on them.

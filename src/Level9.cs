@@ -187,7 +187,7 @@ public class Level9 : MonoBehaviour {
 	
 	int randomenemy()
 	{
-		return Random.Range(0,objek.Length - 1);
+		return Random.Range(0,objek.Length);
 	}
 	
 	//Fungsi Yang Bertanggung Jawab Terhadap Delay

@@ -199,8 +199,8 @@ public class Level9mod : MonoBehaviour
 
     int randomenemy()
     {
-        // The int upper bound is exclusive, so the last prefab in objek is never picked.
-        return UnityEngine.Random.Range(0, objek.Length - 1);
+        // The int upper bound is exclusive, so any prefab in objek can be picked.
+        return UnityEngine.Random.Range(0, objek.Length);
     }
     IEnumerator waktu()
     {

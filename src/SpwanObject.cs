@@ -140,9 +140,8 @@ public class SpwanObject : MonoBehaviour {
     }
 
     int randomenemy() {
-        // The max is exclusive, so the last prefab in objek is never picked, and objek needs at
-        // least two entries.
-        int array = Random.Range(0, objek.Length - 1);
+        // The max is exclusive, so any prefab in objek can be picked.
+        int array = Random.Range(0, objek.Length);
         return array;
     }
 

@@ -227,11 +227,11 @@ public class Level1 : MonoBehaviour
         scoreText.text = "Score: " + score;
     }
      /// <summary>
-     /// The int upper bound is exclusive, so the last prefab in objek is never picked.
+     /// The int upper bound is exclusive, so any prefab in objek can be picked.
      /// </summary>
      int randomenemy()
    {
-       return Random.Range(0,objek.Length-1);
+       return Random.Range(0,objek.Length);
    }
     /// <summary>
     /// Arrays are sized once here; jumlah must not exceed posisi.Length.

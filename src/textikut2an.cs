@@ -28,12 +28,12 @@ public class textikut2an : MonoBehaviour
 		// One slot per spawn plus one, because the next index is written after the last spawn too.
 		simpan = new int[jumlah + 1];
 		int step = 0;
-		int pointposisi = Random.Range(0, posisi.Length - 1);
+		int pointposisi = Random.Range(0, posisi.Length);
 		simpan[step] = pointposisi;
 		while (jumlah > 0)
 		{
 			pointposisi = simpan[step];
-			int random = Random.Range(0, objek.Length - 1);
+			int random = Random.Range(0, objek.Length);
 			worldobject = Instantiate(objek[random], posisi[pointposisi].position, posisi[pointposisi].rotation) as GameObject;
 
 			ft = Instantiate(ft) as Text;

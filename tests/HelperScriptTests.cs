@@ -83,20 +83,24 @@ public class HelperScriptTests
         for (int k = 0; k < 3; k++) spawner.posisi[k].position = new Vector3(k * 2, 1, 0);
         spawner.offset = new Vector2(0.5f, 0.5f);
         spawner.delay = 1;
-        spawner.jumlah = 2;
+        spawner.jumlah = 12;
+        Transform[] spawned() => Play.All<Transform>().Where(t => t.name == "rock(Clone)" || t.name == "star(Clone)").ToArray();
         Engine.Frame();
-        Assert.Single(Play.All<Transform>(), t => t.name == "rock(Clone)");
+        Assert.Single(spawned());
         Engine.Run(1);
-        Assert.Equal(2, Play.All<Transform>().Count(t => t.name == "rock(Clone)"));
+        Assert.Equal(2, spawned().Length);
         for (int k = 0; k < 2; k++)
         {
             Vector3 at = spawner.posisi[spawner.simpan[k]].position;
-            Assert.Contains(Play.All<Transform>(), t => t.name == "rock(Clone)" && t.position.ToString() == at.ToString());
+            Assert.Contains(spawned(), t => t.position.ToString() == at.ToString());
         }
         Assert.InRange(int.Parse(spawner.ft.text), 1, 8);
         Near(new Vector2(spawner.posisi[spawner.simpan[1]].position.x + 0.5f, 1.5f), spawner.ft.GetComponent<RectTransform>().anchoredPosition);
-        Engine.Run(2);
+        Engine.Run(12);
         Assert.Equal(0, spawner.jumlah);
+        // Either prefab spawns, the last one too.
+        Assert.Equal(12, spawned().Length);
+        Assert.Contains(spawned(), t => t.name == "star(Clone)");
     }
 
     [Fact]
