@@ -51,9 +51,9 @@ public class Level10Adv : MonoBehaviour {
     void simpanJawaban(int jwb) {
         dbJwb[0] = jwb;
         for (int i = 1; i < jumlah; i++) {
-            // Distractors are 100..998, while the real product ranges 100..9604, so a four-digit
-            // correct answer stands out.
-            dbJwb[i] = Random.Range(100, 999);
+            // Distractors are 100..9604, the range of the real product, so a four-digit correct
+            // answer does not stand out.
+            dbJwb[i] = Random.Range(100, 9605);
         }
     }
 
@@ -63,7 +63,7 @@ public class Level10Adv : MonoBehaviour {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 999);
+                        kunciJwb = Random.Range(100, 9605);
                         dbJwb[i] = kunciJwb;
                     }
                 }
@@ -75,7 +75,7 @@ public class Level10Adv : MonoBehaviour {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 999);
+                        kunciJwb = Random.Range(100, 9605);
                         dbJwb[i] = kunciJwb;
                         j = -1; // the new value is checked against every slot again
                     }

@@ -58,9 +58,9 @@ public class Level3Adv : MonoBehaviour {
 
 		dbJwb[0] = jwb;
 		for (int i = 1; i < jumlah; i++) {
-			// Random.Range with ints excludes the upper bound, so wrong answers run from 100 to
-			// 1097, close to the 200 to 1996 range of real sums' lower end.
-			dbJwb[i] = Random.Range (100, 1098);
+			// Random.Range with ints excludes the upper bound, so wrong answers run from 200 to
+			// 1996, the range of real sums.
+			dbJwb[i] = Random.Range (200, 1997);
 		}
 		
 	}
@@ -79,7 +79,7 @@ public class Level3Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (100, 1098);
+						randomvalue = Random.Range (200, 1997);
 						dbJwb[i] = randomvalue;
 					}
 				}
@@ -94,7 +94,7 @@ public class Level3Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (100, 1098);
+						randomvalue = Random.Range (200, 1997);
 						dbJwb[i] = randomvalue;
 						j = -1; // the new value is checked against every slot again
 					}

@@ -54,7 +54,7 @@ public class Level7Adv : MonoBehaviour
     }
 
     /// <summary>
-    /// Slot 0 always holds the correct answer. Every other slot gets a distractor from 1 to 19,
+    /// Slot 0 always holds the correct answer. Every other slot gets a distractor from 1 to 98,
     /// because `Random.Range(int, int)` excludes its upper bound.
     /// </summary>
     void simpanJawaban(int jwb)
@@ -63,7 +63,7 @@ public class Level7Adv : MonoBehaviour
 
         for (int b = 1; b < jumlah; b++)
         {
-            dbJwb[b] = Random.Range(1, 20);
+            dbJwb[b] = Random.Range(1, 99);
         }
     }
 
@@ -86,7 +86,7 @@ public class Level7Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 20); dbJwb[b] = c;
+                    c = Random.Range(1, 99); dbJwb[b] = c;
 
 
                 }

@@ -54,7 +54,7 @@ public class Level8Adv : MonoBehaviour
     }
 
     /// <summary>
-    /// Slot 0 always holds the correct answer. Every other slot gets a distractor from 1 to 110,
+    /// Slot 0 always holds the correct answer. Every other slot gets a distractor from 1 to 998,
     /// because `Random.Range(int, int)` excludes its upper bound.
     /// </summary>
     void simpanJawaban(int jwb)
@@ -63,7 +63,7 @@ public class Level8Adv : MonoBehaviour
 
         for (int b = 1; b < jumlah; b++)
         {
-            dbJwb[b] = Random.Range(1, 111);
+            dbJwb[b] = Random.Range(1, 999);
         }
     }
 
@@ -86,7 +86,7 @@ public class Level8Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 111); dbJwb[b] = c;
+                    c = Random.Range(1, 999); dbJwb[b] = c;
 
 
                 }

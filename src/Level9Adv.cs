@@ -54,7 +54,7 @@ public class Level9Adv : MonoBehaviour
     }
 
     /// <summary>
-    /// Slot 0 always holds the correct answer. Every other slot gets a distractor from 10 to 299.
+    /// Slot 0 always holds the correct answer. Every other slot gets a distractor from 10 to 784.
     /// </summary>
     void simpanJawaban(int jwb)
     {
@@ -62,13 +62,13 @@ public class Level9Adv : MonoBehaviour
 
         for (int b = 1; b < jumlah; b++)
         {
-            dbJwb[b] = Random.Range(10, 300);
+            dbJwb[b] = Random.Range(10, 785);
         }
     }
 
 
     /// <summary>
-    /// Rerolls distractors that equal any other slot, including slot 0. Rerolls draw from 1 to 299.
+    /// Rerolls distractors that equal any other slot, including slot 0. Rerolls draw from 1 to 784.
     /// Slot 0 is never changed, and the same pass runs twice.
     /// </summary>
     void cekJawabanSama()
@@ -85,7 +85,7 @@ public class Level9Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 300); dbJwb[b] = c;
+                    c = Random.Range(1, 785); dbJwb[b] = c;
 
 
                 }

@@ -83,6 +83,26 @@ public class LevelRuleTests
         }
     }
 
+    /// <summary>The wrong answers span the right answer's range, so the largest option is seldom the answer.</summary>
+    [Theory]
+    [InlineData("Level3Adv")]
+    [InlineData("Level7Adv")]
+    [InlineData("Level8Adv")]
+    [InlineData("Level9Adv")]
+    [InlineData("Level10Adv")]
+    public void TheAnswerIsNotGivenAwayByItsSize(string scene)
+    {
+        Play.Open(scene);
+        MonoBehaviour level = Play.Controller();
+        int largest = 0;
+        for (int round = 0; round < 1000; round++)
+        {
+            int[] options = Deal(level);
+            if (options[0] == options.Max()) largest++;
+        }
+        Assert.InRange(largest, 0, 300);
+    }
+
     [Fact]
     public void AWrongHitCountsAMistakeAndScoresNothing()
     {
