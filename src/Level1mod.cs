@@ -225,9 +225,6 @@ public class Level1mod : MonoBehaviour
             {
                 delay = delay - 1.5f;
             }
-            // Here delay falls a further 1.5 each round with no floor, so after speed reaches 1 it
-            // keeps shrinking and can go to zero or below.
-            delay = delay - 1.5f;
             // Three or more mistakes show the results panel and freeze time; a later check with
             // the panel open hides it and resumes.
             if (kesalahan > 2)

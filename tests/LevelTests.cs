@@ -103,6 +103,16 @@ public class LevelRuleTests
         Assert.InRange(largest, 0, 300);
     }
 
+    /// <summary>Level1mod shortens the wait between rounds by 1.5 s a round, as its siblings do.</summary>
+    [Fact]
+    public void TheWaitBetweenRoundsShrinksOnceARound()
+    {
+        Play.Open("Level1mod");
+        dynamic level = Play.Controller();
+        Play.Until(() => level.delay != 10f, 30);
+        Assert.Equal(8.5f, (float)level.delay);
+    }
+
     [Fact]
     public void AWrongHitCountsAMistakeAndScoresNothing()
     {
