@@ -241,8 +241,7 @@ public class Level10 : MonoBehaviour
             //mengontrol kesalahan yang di berikan
             if (kesalahan > 2)
             {
-                // Time scale 0 stops WaitForSeconds, so the coroutine stays parked once the panel
-                // shows.
+                // The loop ends once the panel shows, so no new round starts behind it.
                 if (!panelNextLevel.gameObject.activeInHierarchy)
                 {
                     gameover.enabled = false;
@@ -253,6 +252,7 @@ public class Level10 : MonoBehaviour
                     Time.timeScale = 0; //berfungsi untuk jikalau tidak lanjut maka text yang muncul gk banyak
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
 
                 }
                 else

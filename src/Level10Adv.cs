@@ -184,8 +184,8 @@ public class Level10Adv : MonoBehaviour {
                 // negative, which WaitForSeconds treats as no wait.
                 delay -= 1.5f;
             }
-            // Three or more mistakes show the success panel with the final score and freeze time.
-            // Because time is frozen, later waves stall.
+            // Three or more mistakes show the success panel with the final score, freeze time and
+            // end the wave loop.
             if (kesalahan > 2) {
                 if (!panelNextLevel.gameObject.activeInHierarchy) {
                     gameover.enabled = false;
@@ -196,6 +196,7 @@ public class Level10Adv : MonoBehaviour {
                     Time.timeScale = 0;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 } else {
                     panelNextLevel.gameObject.SetActive(false);
                     Time.timeScale = 1;

@@ -227,8 +227,7 @@ public class Level10mod : MonoBehaviour
             {
                 delay = delay - 1.5f;
             }
-            // Three or more mistakes open the results panel and freeze time; the next check after
-            // that closes it and resumes.
+            // Three or more mistakes open the results panel, freeze time and end the round loop.
             if (kesalahan > 2)
             {
                 if (panelNextLevel.gameObject.activeInHierarchy == false)
@@ -240,6 +239,7 @@ public class Level10mod : MonoBehaviour
 
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

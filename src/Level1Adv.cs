@@ -194,6 +194,7 @@ public class Level1Adv : MonoBehaviour {
                     Time.timeScale = 0;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 } else {
                     panelNextLevel.gameObject.SetActive(false);
                     Time.timeScale = 1;

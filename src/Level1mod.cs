@@ -225,8 +225,7 @@ public class Level1mod : MonoBehaviour
             {
                 delay = delay - 1.5f;
             }
-            // Three or more mistakes show the results panel and freeze time; a later check with
-            // the panel open hides it and resumes.
+            // Three or more mistakes show the results panel, freeze time and end the round loop.
             if (kesalahan > 2)
             {
                 if (panelNextLevel.gameObject.activeInHierarchy == false)
@@ -238,6 +237,7 @@ public class Level1mod : MonoBehaviour
 
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

@@ -244,11 +244,11 @@ public class Level2 : MonoBehaviour
                         berhasil.enabled = true;
                         butasil.gameObject.SetActive(true);
                         panelNextLevel.gameObject.SetActive(true);
-                        // Time scale 0 stops WaitForSeconds, so the loop stays parked while the
-                        // result panel shows.
+                        // The loop ends once the panel shows, so no new round starts behind it.
                         Time.timeScale = 0; //berfungsi untuk jikalau tidak lanjut maka text yang muncul gk banyak
                         scoremuncul.enabled = true;
                         scoremuncul.text = "Score : " + score;
+                        yield break;
                     }
                     else
                     {

@@ -234,11 +234,11 @@ public class Level3 : MonoBehaviour
                         berhasil.enabled = true;
                         butasil.gameObject.SetActive(true);
                         panelNextLevel.gameObject.SetActive(true);
-                        // Time scale 0 parks the loop at WaitForSeconds while the result panel
-                        // shows.
+                        // The loop ends once the panel shows, so no new round starts behind it.
                         Time.timeScale = 0;
                         scoremuncul.enabled = true;
                         scoremuncul.text = "Score : " + score;
+                        yield break;
                     }
                     else
                     {

@@ -217,8 +217,7 @@ public class Level3Adv : MonoBehaviour {
 				delay = delay -1.5f;
 			}
 
-			// Three or more mistakes freeze time and show the result panel; WaitForSeconds then
-			// stalls, so the else branch runs only if time is resumed elsewhere.
+			// Three or more mistakes freeze time, show the result panel and end the round loop.
 			if (kesalahan > 2) {
 				if (!panelNextLevel.gameObject.activeInHierarchy) {
 					gameover.enabled = false;
@@ -229,6 +228,7 @@ public class Level3Adv : MonoBehaviour {
 					Time.timeScale = 0f;
 					scoremuncul.enabled = true;
 					scoremuncul.text = "Score : "+score;
+					yield break;
 				
 				} else {
 					panelNextLevel.gameObject.SetActive (false);

@@ -212,8 +212,8 @@ public class Level3mod : MonoBehaviour
             {
                 delay = delay - 1.5f;
             }
-            // Three or more mistakes open the results panel and set timeScale to 0; a later check
-            // with it open closes it.
+            // Three or more mistakes open the results panel, set timeScale to 0 and end the round
+            // loop.
             if (kesalahan > 2)
             {
                 if (panelNextLevel.gameObject.activeInHierarchy == false)
@@ -225,6 +225,7 @@ public class Level3mod : MonoBehaviour
 
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

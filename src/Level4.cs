@@ -225,8 +225,8 @@ public class Level4 : MonoBehaviour
             {
                 delay -= 1.5f;
             }
-            // Three or more mistakes end the game. Setting timeScale to 0 freezes WaitForSeconds,
-            // so this coroutine stalls until the timeScale is restored elsewhere.
+            // Three or more mistakes end the game: timeScale 0 freezes the level and the round loop
+            // ends.
             if (kesalahan > 2)
             {
                 if (!panelNextLevel.gameObject.activeInHierarchy)
@@ -239,6 +239,7 @@ public class Level4 : MonoBehaviour
                     Time.timeScale = 0f;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

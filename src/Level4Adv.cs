@@ -220,8 +220,7 @@ public class Level4Adv : MonoBehaviour {
 				delay = delay -1.5f;
 			}
 
-			// After three mistakes the result panel shows and time stops, which also halts this
-			// coroutine's waits.
+			// After three mistakes the result panel shows, time stops and this coroutine ends.
 			if (kesalahan > 2) {
 				if (!panelNextLevel.gameObject.activeInHierarchy) {
 					gameover.enabled = false;
@@ -232,6 +231,7 @@ public class Level4Adv : MonoBehaviour {
 					Time.timeScale = 0f;
 					scoremuncul.enabled = true;
 					scoremuncul.text = "Score : "+score;
+					yield break;
 				
 				} else {
 					panelNextLevel.gameObject.SetActive (false);

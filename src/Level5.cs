@@ -222,8 +222,7 @@ public class Level5 : MonoBehaviour
             {
                 delay -= 1.5f;
             }
-            // A third mistake shows the result panel. timeScale 0 pauses this coroutine's scaled
-            // waits.
+            // A third mistake shows the result panel, sets timeScale 0 and ends this coroutine.
             if (kesalahan > 2)
             {
                 if (!panelNextLevel.gameObject.activeInHierarchy)
@@ -236,6 +235,7 @@ public class Level5 : MonoBehaviour
                     Time.timeScale = 0f;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

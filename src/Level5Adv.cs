@@ -230,6 +230,7 @@ public class Level5Adv : MonoBehaviour {
 					Time.timeScale = 0f;
 					scoremuncul.enabled = true;
 					scoremuncul.text = "Score : "+score;
+					yield break;
 				
 				} else {
 					panelNextLevel.gameObject.SetActive (false);

@@ -235,8 +235,7 @@ public class Level6 : MonoBehaviour
             {
                 delay -= 1.5f;
             }
-            // Three mistakes end the game. timeScale 0 halts this coroutine's WaitForSeconds until
-            // it is restored elsewhere.
+            // Three mistakes end the game: timeScale 0 freezes the level and this coroutine ends.
             if (kesalahan > 2)
             {
                 if (!panelNextLevel.gameObject.activeInHierarchy)
@@ -249,6 +248,7 @@ public class Level6 : MonoBehaviour
                     Time.timeScale = 0f;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

@@ -232,6 +232,7 @@ public class Level6Adv : MonoBehaviour {
 					Time.timeScale = 0f;
 					scoremuncul.enabled = true;
 					scoremuncul.text = "Score : "+score;
+					yield break;
 				
 				} else {
 					panelNextLevel.gameObject.SetActive (false);

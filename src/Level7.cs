@@ -233,8 +233,8 @@ public class Level7 : MonoBehaviour
             {
                 delay -= 1.5f;
             }
-            // On the third mistake the result panel opens. timeScale 0 stalls this coroutine's
-            // scaled waits.
+            // On the third mistake the result panel opens, timeScale goes to 0 and this coroutine
+            // ends.
             if (kesalahan > 2)
             {
                 if (!panelNextLevel.gameObject.activeInHierarchy)
@@ -247,6 +247,7 @@ public class Level7 : MonoBehaviour
                     Time.timeScale = 0f;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

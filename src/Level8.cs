@@ -234,8 +234,7 @@ public class Level8 : MonoBehaviour
             {
                 delay -= 1.5f;
             }
-            // Three mistakes open the result panel. timeScale 0 stops this coroutine's
-            // WaitForSeconds until it is reset elsewhere.
+            // Three mistakes open the result panel, set timeScale 0 and end this coroutine.
             if (kesalahan > 2)
             {
                 if (!panelNextLevel.gameObject.activeInHierarchy)
@@ -248,6 +247,7 @@ public class Level8 : MonoBehaviour
                     Time.timeScale = 0f;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
                 }
                 else
                 {

@@ -221,8 +221,7 @@ public class Level8mod : MonoBehaviour {
 			}
 		
 
-			// Three mistakes end play. With timeScale 0, scaled WaitForSeconds never finishes, so
-			// the loop stalls until timeScale is restored.
+			// Three mistakes end play: timeScale 0 freezes the level and the round loop ends.
 			if(kesalahan>2)
 			{
 				if(!panelNextLevel.gameObject.activeInHierarchy)
@@ -235,6 +234,7 @@ public class Level8mod : MonoBehaviour {
 					Time.timeScale = 0;
 					scoremuncul.enabled=true;
 					scoremuncul.text = "Score : " + score;
+					yield break;
 
 				}
 				else

@@ -236,6 +236,7 @@ public class Level9 : MonoBehaviour {
 					Time.timeScale = 0;
 					scoremuncul.enabled = true;
 					scoremuncul.text = "Score : "+score;
+					yield break;
 				} else {
 					panelNextLevel.gameObject.SetActive (false);
 					Time.timeScale = 1;

@@ -276,11 +276,11 @@ public class Level9Adv : MonoBehaviour
                     berhasil.enabled = true;
                     butasil.gameObject.SetActive(true);
                     panelNextLevel.gameObject.SetActive(true);
-                    // With time scale 0, scaled `WaitForSeconds` never finishes. The loop
-                    // therefore stalls inside the next round's spawning.
+                    // The loop ends once the panel shows, so no new round starts behind it.
                     Time.timeScale = 0;
                     scoremuncul.enabled = true;
                     scoremuncul.text = "Score : " + score;
+                    yield break;
 
                 }
                 else

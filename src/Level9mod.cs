@@ -259,10 +259,11 @@ public class Level9mod : MonoBehaviour
                     berhasil.enabled = true;
                     butasil.gameObject.SetActive(true);
                     panelNextLevel.gameObject.SetActive(true);
-                    // Pausing time also stalls this coroutine's WaitForSeconds.
+                    // The loop ends once the panel shows, so no new round starts behind it.
                     Time.timeScale = 0;
                     scoremuncul.enabled=true;
                     scoremuncul.text="Score : "+score ;
+                    yield break;
 
                 }
                 else

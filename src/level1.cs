@@ -285,11 +285,11 @@ public class Level1 : MonoBehaviour
                         berhasil.enabled = true;
                         butasil.gameObject.SetActive(true);
                         panelNextLevel.gameObject.SetActive(true);
-                        // A zero time scale stops WaitForSeconds, so the loop stays parked here
-                        // while the panel shows.
+                        // The loop ends once the panel shows, so no new round starts behind it.
                         Time.timeScale = 0;
                         scoremuncul.enabled = true;
                         scoremuncul.text = "Score : " + score;
+                        yield break;
                     }
                     else
                     {
