@@ -250,13 +250,13 @@ public class muli : NetworkBehaviour {
                 {
                     // Loads a Resources prefab named by the number itself, e.g. "7", so one must
                     // exist for every value an option can take.
-                    canvastemp[temp] = Network.Instantiate(Resources.Load(tanda.ToString()), postext[temp].position,
-                                                                                                        postext[temp].rotation, 0) as Canvas;
+                    canvastemp[temp] = (Network.Instantiate(Resources.Load(tanda.ToString()), postext[temp].position,
+                                                                                                        postext[temp].rotation, 0) as GameObject).GetComponent<Canvas>();
                 }
                 else
                 {
-                    canvastemp[temp] = Network.Instantiate(Resources.Load(tanda.ToString()), postext2[temp].position,
-                                                                                                        postext2[temp].rotation, 0) as Canvas;
+                    canvastemp[temp] = (Network.Instantiate(Resources.Load(tanda.ToString()), postext2[temp].position,
+                                                                                                        postext2[temp].rotation, 0) as GameObject).GetComponent<Canvas>();
                 }
 
 
@@ -518,6 +518,8 @@ public class muli : NetworkBehaviour {
 	{
         Debug.Log("Disconnected from server");
         BluetoothMultiplayerAndroid.Disconnect();
+        // Ends the round loop, which OnConnectedToServer starts again on the next connection.
+        StopCoroutine("delay");
 
         TestActor[] actors = FindObjectsOfType(typeof(TestActor)) as TestActor[];
         if (actors != null)

@@ -154,8 +154,19 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName, 0).Invoke(this, null));
+        public Coroutine StartCoroutine(string methodName)
+        {
+            Coroutine c = StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName, 0).Invoke(this, null));
+            c.methodName = methodName;
+            return c;
+        }
+
+        /// <summary>Stops every coroutine that StartCoroutine(string) started by that name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in coroutines)
+                if (c.methodName == methodName) c.done = true;
+        }
     }
 
     public class WaitForSeconds
@@ -168,6 +179,7 @@ namespace UnityEngine
     {
         internal IEnumerator routine;
         internal MonoBehaviour owner;
+        internal string methodName;
         internal int yieldFrame;
         internal double resumeAt;
         internal bool done;

@@ -38,6 +38,21 @@ public class MultiplayerTests
         Assert.Equal(BluetoothMultiplayerMode.Idle, BluetoothMultiplayerAndroid.CurrentMode());
     }
 
+    /// <summary>Leaving ends the round loop (answers last 19 s), and connecting again starts one: five answers a round.</summary>
+    [Fact]
+    public void AClientThatConnectsAgainGetsOneRoundAtATime()
+    {
+        Play.Open("Multiplayer");
+        Play.Click("Connect to server");
+        Play.Until(() => Answers().Length == 5, 3);
+        Play.Click("Disconnect");
+        Engine.Run(20);
+        Assert.Empty(Answers());
+        Play.Click("Connect to server");
+        Engine.Run(1);
+        Assert.Equal(5, Answers().Length);
+    }
+
     /// <summary>Each simpanJawaban RPC fills its own slot and keeps the ones before it.</summary>
     [Fact]
     public void TheAnswerSlotsFillOneByOne()
