@@ -46,9 +46,16 @@ public class saveLoadData21 : MonoBehaviour
             FileStream file = File.Open(Application.persistentDataPath + "/level.dat",FileMode.Open);
             BinaryReader reader = new BinaryReader(file);
             simpandata data = new simpandata();
-            // A file shorter than 4 bytes makes ReadInt32 throw EndOfStreamException.
-            data.levelData = reader.ReadInt32();
-            file.Close();
+            // A file shorter than 4 bytes makes ReadInt32 throw EndOfStreamException; the file is
+            // closed all the same.
+            try
+            {
+                data.levelData = reader.ReadInt32();
+            }
+            finally
+            {
+                file.Close();
+            }
 
             angka = data.levelData;
         }
