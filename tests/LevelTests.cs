@@ -51,7 +51,7 @@ public class LevelRuleTests
         }
     }
 
-    /// <summary>Deals a round's options as waktu does: the question, the answers, the check for repeats.</summary>
+    /// <summary>Deals a round as waktu does: the question, the places, the answers, the check for repeats.</summary>
     static int[] Deal(MonoBehaviour level)
     {
         System.Type type = level.GetType();
