@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 12 to 15, each in a small scene of its own, as a scene designer would attach the script.</summary>
+/// <summary>The helper scripts, each in a small scene of its own, as a scene designer would attach the script.</summary>
 public class HelperScriptTests
 {
     static void Near(Vector2 expected, Vector2 actual)

@@ -5,7 +5,7 @@ using Xunit;
 
 public class LessonTests
 {
-    /// <summary>Job 9: each lesson draws its steps, places its counters at the marks, and ends with the result.</summary>
+    /// <summary>Each lesson draws its steps, places its counters at the marks, and ends with the result.</summary>
     [Theory]
     [InlineData("Penjumlahan", "3 + 4 = 7", "", "4:1 5:2 6:3 7:4", 7)]
     [InlineData("Pengurangan", "9 - 3 = 6", "", "9:1 8:2 7:3", 6)]

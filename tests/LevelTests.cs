@@ -5,7 +5,7 @@ using Xunit;
 
 public class LevelTests
 {
-    /// <summary>Jobs 4, 5 and 6: a level of each difficulty, played through its first round.</summary>
+    /// <summary>A level of each difficulty, played through its first round.</summary>
     [Theory]
     [InlineData("Level1")]
     [InlineData("Level1mod")]

@@ -10,7 +10,7 @@ public class MenuTests
 
     static string SavedFile => Path.Combine(Application.persistentDataPath, "levelBeg.dat");
 
-    /// <summary>Job 1: the main menu opens a scene by name with the click sound, by build index, and quits.</summary>
+    /// <summary>The main menu opens a scene by name with the click sound, by build index, and quits.</summary>
     [Fact]
     public void MainMenuOpensScenesAndQuits()
     {
@@ -28,7 +28,7 @@ public class MenuTests
         Assert.True(Engine.quit);
     }
 
-    /// <summary>Job 2: with no progress only level 1 is open; a locked button does nothing, an open one opens its level.</summary>
+    /// <summary>With no progress only level 1 is open; a locked button does nothing, an open one opens its level.</summary>
     [Fact]
     public void LevelMenuOpensOnlyUnlockedLevels()
     {
@@ -63,7 +63,7 @@ public class MenuTests
         Assert.DoesNotContain(Engine.log, line => line.StartsWith("Error"));
     }
 
-    /// <summary>Job 3: the end panel's next-level button saves progress and opens the next level; a new run keeps it.</summary>
+    /// <summary>The end panel's next-level button saves progress and opens the next level; a new run keeps it.</summary>
     [Fact]
     public void NextLevelSavesProgressThatANewRunKeeps()
     {

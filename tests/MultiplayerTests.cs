@@ -7,7 +7,7 @@ public class MultiplayerTests
 {
     static GameObject[] Answers() => Engine.Objects().Where(g => g.GetComponent<SentuhanTextBluto>() != null).ToArray();
 
-    /// <summary>Job 10: a client's match: a round with the sum among five answers, a peluru2 hit scores, Disconnect removes the players.</summary>
+    /// <summary>A client's match: a round with the sum among five answers, a peluru2 hit scores, Disconnect removes the players.</summary>
     [Fact]
     public void AClientPlaysARoundAndLeaves()
     {

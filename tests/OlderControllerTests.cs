@@ -6,7 +6,7 @@ using Xunit;
 
 public class OlderControllerTests
 {
-    /// <summary>Job 7: SpwanObject with SentuhanText scores the right answer, and four mistakes in one wave end the game.</summary>
+    /// <summary>SpwanObject with SentuhanText scores the right answer, and four mistakes in one wave end the game.</summary>
     [Fact]
     public void SpwanObjectEndsTheGameOnMoreThanThreeMistakes()
     {

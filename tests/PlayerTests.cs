@@ -8,7 +8,7 @@ public class PlayerTests
 {
     static int Bullets() => Engine.Objects().Count(g => g.name == "peluru(Clone)");
 
-    /// <summary>Job 8: in a level, a touch on a half moves that way; the bottom quarter fires two bullets at the fire rate; Jump fires.</summary>
+    /// <summary>In a level, a touch on a half moves that way; the bottom quarter fires two bullets at the fire rate; Jump fires.</summary>
     [Fact]
     public void ThePlayerMovesAndFires()
     {
@@ -34,7 +34,7 @@ public class PlayerTests
         Assert.Equal(5, sound.plays);
     }
 
-    /// <summary>Job 11: the Pause button shows the menu and stops time; a second click hides it and play goes on.</summary>
+    /// <summary>The Pause button shows the menu and stops time; a second click hides it and play goes on.</summary>
     [Fact]
     public void PauseStopsAndResumesTheFall()
     {
