@@ -117,23 +117,17 @@ public class KomboSoal : MonoBehaviour {
 		if (tandaoperasi == 1 || tandaoperasi == 2 || tandaoperasi == 3)
 		{
 			hasilHitung = angka1 + angka2;
-			string angka1s = angka1.ToString();
-			string angka2s = angka2.ToString();
-			soal.text = "soal :"+angka1s + " + " + angka2s;
+			soal.text = "soal :"+angka1 + " + " + angka2;
 		}
 		
 		if (tandaoperasi == 4 || tandaoperasi == 5 || tandaoperasi == 6) {
 			// The larger operand goes first so the subtraction result is never negative.
 			if (angka1 > angka2) {
 				hasilHitung = angka1 - angka2;
-				string angka1s = angka1.ToString();
-				string angka2s = angka2.ToString();
-				soal.text = "soal :"+angka1s + " - " + angka2s;
+				soal.text = "soal :"+angka1 + " - " + angka2;
 			} else {
 				hasilHitung = angka2 - angka1;
-				string angka1s = angka1.ToString();
-				string angka2s = angka2.ToString();
-				soal.text = "soal :"+angka2s + " - " + angka1s;
+				soal.text = "soal :"+angka2 + " - " + angka1;
 			}
 		}
 	}

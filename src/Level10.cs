@@ -89,7 +89,7 @@ public class Level10 : MonoBehaviour
 
 
 
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
         // One-digit labels shift 0.16 outward and three-digit ones 0.06, keeping the sign of
         // offset.x; offset.x is restored afterwards.
@@ -139,16 +139,12 @@ public class Level10 : MonoBehaviour
         if (angka1 > angka2)
         {
             hasilHitung = angka1 - angka2;
-            string hAngka1 = angka1.ToString();
-            string hAngka2 = angka2.ToString();
-            soal.text = hAngka1 + " - " + hAngka2;
+            soal.text = angka1 + " - " + angka2;
         }
         else
         {
             hasilHitung = angka2 - angka1;
-            string hAngka1 = angka1.ToString();
-            string hAngka2 = angka2.ToString();
-            soal.text = hAngka2 + " - " + hAngka1;
+            soal.text = angka2 + " - " + angka1;
         }
 
 
@@ -220,7 +216,7 @@ public class Level10 : MonoBehaviour
 
             for (int i = 0; i < jumlah; i++) //melakukan perulangan sesui dengan posisi yang diinginkan
             {
-                GameObject enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                GameObject enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 spawntex(dbpos[i], i);

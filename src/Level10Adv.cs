@@ -120,9 +120,7 @@ public class Level10Adv : MonoBehaviour {
         angka1 = Random.Range(10, 99);
         angka2 = Random.Range(10, 99);
         hasilHitung = angka1 * angka2;
-        string txt = angka1.ToString();
-        string txt1 = angka2.ToString();
-        soal.text = txt + " x " + txt1;
+        soal.text = angka1 + " x " + angka2;
     }
 
     public void acakposisi() {
@@ -167,7 +165,7 @@ public class Level10Adv : MonoBehaviour {
             Trueopsi = dbJwb[0];
             cekJawabanSama();
             for (int i = 0; i < jumlah; i++) {
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 spawntex(dbpos[i], i);

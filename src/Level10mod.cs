@@ -75,7 +75,7 @@ public class Level10mod : MonoBehaviour
     ///spawn text opsi soal
     private void spawntex(int posisitext,int step)
     {
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
         float temp = offset.x;
@@ -134,9 +134,7 @@ public class Level10mod : MonoBehaviour
         }
         hasilHitung = angka1 / angka2;
                 
-        string pisah_angka1 = angka1.ToString();
-        string pisah_angka2 = angka2.ToString();
-        soal.text = pisah_angka1 + " : " + pisah_angka2;
+        soal.text = angka1 + " : " + angka2;
     }
     public void acakposisi()
     {
@@ -205,7 +203,7 @@ public class Level10mod : MonoBehaviour
             for (int step = 0; step < jumlah; step++)
             {
 
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[step]].position, posisi[dbpos[step]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[step]].position, posisi[dbpos[step]].rotation);
                 cekobjek = cekobjek + 1;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 spawntex(dbpos[step], step);

@@ -86,7 +86,7 @@ public class Level1mod : MonoBehaviour
     ///spawn text opsi soal
     private void spawntex(int posisitext,int step)
     {
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
         float temp = offset.x;
@@ -136,9 +136,7 @@ public class Level1mod : MonoBehaviour
         angka2 = Random.Range(51, 100);
         hasilHitung = angka1 + angka2;
 
-        string pisah_angka1 = angka1.ToString();
-        string pisah_angka2 = angka2.ToString();
-        soal.text = pisah_angka1 + " + " + pisah_angka2;
+        soal.text = angka1 + " + " + angka2;
     }
     public void acakposisi()
     {
@@ -206,7 +204,7 @@ public class Level1mod : MonoBehaviour
             for (int step = 0; step < jumlah; step++)
             {
 
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[step]].position, posisi[dbpos[step]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[step]].position, posisi[dbpos[step]].rotation);
                 cekobjek = cekobjek + 1;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 spawntex(dbpos[step], step);

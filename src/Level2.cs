@@ -94,7 +94,7 @@ public class Level2 : MonoBehaviour
       
      
     
-    ft2 = Instantiate(ft)as Text;
+    ft2 = Instantiate(ft);
        ft2.GetComponent<Rigidbody>().drag=speed;
        // Two-digit labels get no shift; one-digit ones shift 0.16 outward and three-digit ones
        // 0.06.
@@ -140,9 +140,7 @@ public class Level2 : MonoBehaviour
     angka1 = Random.Range(11, 20);
     angka2 = Random.Range(11, 20);
     hasilHitung = angka1 + angka2;
-    string hAngka1 = angka1.ToString();
-    string hAngka2 = angka2.ToString();
-    soal.text = hAngka1 + " + " + hAngka2; 
+    soal.text = angka1 + " + " + angka2; 
        
    }
 
@@ -216,7 +214,7 @@ public class Level2 : MonoBehaviour
             //Untuk melakukan spawn objek yang di bentuk secara random , bertujuan supaya object muncul secara random dari pilihan yang di buat sebelum nya
             for (int i = 0; i <jumlah; i++) //melakukan perulangan sesui dengan jumlah index penaruhan
             {
-                GameObject enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position,posisi[dbpos[i]].rotation) as GameObject;
+                GameObject enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position,posisi[dbpos[i]].rotation);
                 cekobjek++; //memberi nilai ceckobjek 
                 enemy.GetComponent<Rigidbody>().drag=speed;
                 spawntex(dbpos[i],i);

@@ -117,9 +117,7 @@ public class Level2Adv : MonoBehaviour {
         angka1 = Random.Range(100, 999);
         angka2 = Random.Range(11, 99);
         hasilHitung = angka1 + angka2;
-        string txt = angka1.ToString();
-        string txt1 = angka2.ToString();
-        soal.text = txt + " + " + txt1;
+        soal.text = angka1 + " + " + angka2;
     }
 
     public void acakposisi() {
@@ -165,7 +163,7 @@ public class Level2Adv : MonoBehaviour {
             Trueopsi = dbJwb[0];
             cekJawabanSama();
             for (int i = 0; i < jumlah; i++) {
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 // The label is placed at the same shuffled slot as its enemy.

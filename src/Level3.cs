@@ -92,7 +92,7 @@ public class Level3 : MonoBehaviour
       
      
     
-    ft2 = Instantiate(ft)as Text;
+    ft2 = Instantiate(ft);
        ft2.GetComponent<Rigidbody>().drag=speed;
        // One-digit labels shift 0.16 outward and three-digit ones 0.06; two-digit answers here get
        // no shift.
@@ -137,9 +137,7 @@ public class Level3 : MonoBehaviour
     angka1 = Random.Range(21, 30);
     angka2 = Random.Range(21, 30);
     hasilHitung = angka1 + angka2;
-    string hAngka1 = angka1.ToString();
-    string hAngka2 = angka2.ToString();
-    soal.text = hAngka1 + " + " + hAngka2; 
+    soal.text = angka1 + " + " + angka2; 
        
    }
 
@@ -208,7 +206,7 @@ public class Level3 : MonoBehaviour
             
             for (int i = 0; i <jumlah; i++)
             {
-                GameObject enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position,posisi[dbpos[i]].rotation) as GameObject;
+                GameObject enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position,posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag=speed;
                 spawntex(dbpos[i],i);

@@ -197,7 +197,7 @@ public class Level3Adv : MonoBehaviour {
 			Trueopsi=dbJwb[0];
 			cekJawabanSama ();
 			for (int i = 0; i < jumlah; i++) {	
-				enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation) as GameObject;
+				enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation);
 				cekobjek = cekobjek + 1;
 				enemy.GetComponent<Rigidbody> ().drag = speed;
 				spawntex (dbpos [i], i);//fungsi posisikan text

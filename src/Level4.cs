@@ -101,7 +101,7 @@ public class Level4 : MonoBehaviour
     //texpanel
     void spawntex(int posisitext, int step)
     {
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
         float x = offset.x;
@@ -147,9 +147,7 @@ public class Level4 : MonoBehaviour
         angka1 = Random.Range(31, 40);
         angka2 = Random.Range(31, 40);
         hasilHitung = angka1 + angka2;
-        string angkaStr1 = angka1.ToString();
-        string angkaStr2 = angka2.ToString();
-        soal.text = angkaStr1 + " + " + angkaStr2;
+        soal.text = angka1 + " + " + angka2;
 
     }
     /// <summary>
@@ -208,7 +206,7 @@ public class Level4 : MonoBehaviour
             cekJawabanSama();
             for (int i = 0; i < jumlah; i++)
             {
-                var enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                var enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 spawntex(dbpos[i], i);

@@ -144,15 +144,11 @@ public class Level5Adv : MonoBehaviour {
 		// at most 98 the first branch always runs.
 		if(angka1>angka2){
 			hasilHitung=angka1-angka2;
-			string a = angka1.ToString();
-			string b = angka2.ToString();
-			soal.text=a+" - "+b;
+			soal.text=angka1+" - "+angka2;
 		}else {
 
 			hasilHitung=angka2-angka1;
-			string a = angka1.ToString();
-			string b = angka2.ToString();
-			soal.text=b+" - "+a;
+			soal.text=angka2+" - "+angka1;
 		}
 	}
 	public void acakposisi(){
@@ -200,7 +196,7 @@ public class Level5Adv : MonoBehaviour {
 			Trueopsi=dbJwb[0];
 			cekJawabanSama ();
 			for (int i = 0; i < jumlah; i++) {	
-				enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation) as GameObject;
+				enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation);
 				cekobjek = cekobjek + 1;
 				enemy.GetComponent<Rigidbody> ().drag = speed;
 				spawntex (dbpos [i], i);//fungsi posisikan text

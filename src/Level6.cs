@@ -103,7 +103,7 @@ public class Level6 : MonoBehaviour
     //texpanel
     void spawntex(int posisitext, int step)
     {
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
         float x = offset.x;
@@ -151,16 +151,12 @@ public class Level6 : MonoBehaviour
         if (angka1 > angka2)
         {
             hasilHitung = angka1 - angka2;
-            string angkaStr1 = angka1.ToString();
-            string angkaStr2 = angka2.ToString();
-            soal.text = angkaStr1 + " - " + angkaStr2;
+            soal.text = angka1 + " - " + angka2;
         }
         else
         {
             hasilHitung = angka2 - angka1;
-            string angkaStr1 = angka1.ToString();
-            string angkaStr2 = angka2.ToString();
-            soal.text = angkaStr2 + " - " + angkaStr1;
+            soal.text = angka2 + " - " + angka1;
         }
 
     }
@@ -219,7 +215,7 @@ public class Level6 : MonoBehaviour
             cekJawabanSama();
             for (int i = 0; i < jumlah; i++)
             {
-                var enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                var enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 spawntex(dbpos[i], i);

@@ -118,7 +118,7 @@ public class Level8Adv : MonoBehaviour
     /// </summary>
     void spawntex(int posisitext, int step)
     {
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
     
         ft2.GetComponent<Rigidbody>().drag = speed;
 
@@ -179,9 +179,7 @@ public class Level8Adv : MonoBehaviour
             angka2 = Random.Range(1, 9);
         }
         hasilHitung = angka1 / angka2;
-        string aa = angka1.ToString();
-        string bb = angka2.ToString();
-        soal.text = aa + " : " + bb;
+        soal.text = angka1 + " : " + angka2;
 
     }
     /// <summary>
@@ -255,7 +253,7 @@ public class Level8Adv : MonoBehaviour
             {
                 // Object `i` and label `i` share spawn point `dbpos[i]`, so the label lands next
                 // to its object.
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;

@@ -201,7 +201,7 @@ public class Level8mod : MonoBehaviour {
 			cekJawabanSama ();
 			for(int step=0;step<jumlah;step++)
 			{
-				enemy = Instantiate (objek[randomenemy()], posisi [dbpos [step]].position, posisi[dbpos[step]].rotation) as GameObject;
+				enemy = Instantiate (objek[randomenemy()], posisi [dbpos [step]].position, posisi[dbpos[step]].rotation);
 				cekobjek++;
 				enemy.GetComponent<Rigidbody>().drag=speed;
 				spawntex (dbpos [step],step);

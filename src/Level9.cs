@@ -134,14 +134,10 @@ public class Level9 : MonoBehaviour {
 		tandaoperasi = Random.Range (1, 6);
 		if (angka1 > angka2) {
 			hasilHitung = angka1 - angka2;
-			string angka1s = angka1.ToString();
-			string angka2s = angka2.ToString();
-			soal.text = angka1s + " - " + angka2s;
+			soal.text = angka1 + " - " + angka2;
 		} else {
 			hasilHitung = angka2 - angka1;
-			string angka1s = angka1.ToString();
-			string angka2s = angka2.ToString();
-			soal.text = angka2s + " - " + angka1s;
+			soal.text = angka2 + " - " + angka1;
 		}
 	}
 
@@ -206,7 +202,7 @@ public class Level9 : MonoBehaviour {
 			cekJawabanSama ();
 
 			for (int i = 0; i < jumlah; i++) {
-				GameObject enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation) as GameObject;
+				GameObject enemy = Instantiate (objek [randomenemy ()], posisi [dbpos [i]].position, posisi [dbpos [i]].rotation);
 				cekobjek ++;
 				enemy.GetComponent<Rigidbody> ().drag = speed;
 				spawntex (dbpos [i], i);

@@ -117,7 +117,7 @@ public class Level9Adv : MonoBehaviour
     /// </summary>
     void spawntex(int posisitext, int step)
     {
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
         // The offset is nudged by digit count and then restored at the end, so the nudge never
@@ -169,9 +169,7 @@ public class Level9Adv : MonoBehaviour
         angka1 = Random.Range(10, 99);
         angka2 = Random.Range(1, 9);
         hasilHitung = angka1 * angka2;
-        string aa = angka1.ToString();
-        string bb = angka2.ToString();
-        soal.text = aa + " x " + bb;
+        soal.text = angka1 + " x " + angka2;
 
     }
     /// <summary>
@@ -246,7 +244,7 @@ public class Level9Adv : MonoBehaviour
             {
                 // Object `i` and label `i` share spawn point `dbpos[i]`, so the label lands next
                 // to its object.
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
 

@@ -93,7 +93,7 @@ public class Level9mod : MonoBehaviour
     {
 
         // Each label gets the same drag as its enemy so the two fall together.
-        ft2 = Instantiate(ft) as Text;
+        ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
 
@@ -224,7 +224,7 @@ public class Level9mod : MonoBehaviour
 
             for (int i = 0; i < jumlah; i++)
             {
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position, posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag = speed;
                 // The label uses the same slot as its enemy, dbpos[i], so both spawn at one

@@ -104,9 +104,7 @@ public class SpwanObject : MonoBehaviour {
         angka1 = Random.Range(1, 5);
         angka2 = Random.Range(1, 5);
         hasilHitung = angka1 + angka2;
-        string txt = angka1.ToString();
-        string txt1 = angka2.ToString();
-        soal.text = "soal :" + txt + " + " + txt1;
+        soal.text = "soal :" + angka1 + " + " + angka2;
     }
 
     public void acakposisi() {

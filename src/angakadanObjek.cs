@@ -22,7 +22,7 @@ public class angakadanObjek : MonoBehaviour
     /// </summary>
     IEnumerator waktu()
     {
-        GameObject benda = GameObject.Instantiate(Resources.Load("bangke"),posisi[0].position, Quaternion.identity) as GameObject;
+        GameObject.Instantiate(Resources.Load("bangke"),posisi[0].position, Quaternion.identity);
         
 
         while (jumlah>0)

@@ -132,7 +132,7 @@ public class Level1 : MonoBehaviour
       
      
     
-    ft2 = Instantiate(ft)as Text;
+    ft2 = Instantiate(ft);
        ft2.GetComponent<Rigidbody>().drag=speed;
        float yo=offset.x;
        // One-digit labels shift 0.16 outward and three-digit ones 0.06, keeping the sign of
@@ -177,9 +177,7 @@ public class Level1 : MonoBehaviour
     angka1 = Random.Range(1, 10);
     angka2 = Random.Range(1, 10);
     hasilHitung = angka1 + angka2;
-    string hAngka1 = angka1.ToString();
-    string hAngka2 = angka2.ToString();
-    soal.text = hAngka1 + " + " + hAngka2; 
+    soal.text = angka1 + " + " + angka2; 
        
    }
 
@@ -253,7 +251,7 @@ public class Level1 : MonoBehaviour
             
             for (int i = 0; i <jumlah; i++)
             {
-                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position,posisi[dbpos[i]].rotation) as GameObject;
+                enemy = Instantiate(objek[randomenemy()], posisi[dbpos[i]].position,posisi[dbpos[i]].rotation);
                 cekobjek++;
                 enemy.GetComponent<Rigidbody>().drag=speed;
                 spawntex(dbpos[i],i);

@@ -78,7 +78,7 @@ public class lineControl : MonoBehaviour {
 			yield return new WaitForSeconds(3);
 			muncul.text = i.ToString();
 			Debug.Log("awallllllllllllll"+awal);
-			tandapos = Instantiate(muncul, pos[awal-1].position,pos[awal-1].rotation) as Text;
+			tandapos = Instantiate(muncul, pos[awal-1].position,pos[awal-1].rotation);
 			tandapos.transform.parent = paren;
 
 			awal ++;

@@ -76,7 +76,7 @@ public class lineControl1 : MonoBehaviour {
 			yield return new WaitForSeconds(3);
 			muncul.text = i.ToString();
 			Debug.Log("awallllllllllllll"+awal);
-			tandapos = Instantiate(muncul, pos[akhir-1].position,pos[akhir-1].rotation) as Text;
+			tandapos = Instantiate(muncul, pos[akhir-1].position,pos[akhir-1].rotation);
 			tandapos.transform.parent = paren;
 
 			awal --;

@@ -74,7 +74,7 @@ public class lineControl3 : MonoBehaviour {
 			}
 			muncul.text = j.ToString();
 				Debug.Log("awallllllllllllll"+awal);
-				tandapos = Instantiate(muncul, pos[tanda-1].position,pos[tanda-1].rotation) as Text;
+				tandapos = Instantiate(muncul, pos[tanda-1].position,pos[tanda-1].rotation);
 				tandapos.transform.parent = paren;
 		}
 

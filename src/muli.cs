@@ -260,7 +260,7 @@ public class muli : NetworkBehaviour {
                 }
 
 
-                GameObject ojek =Network.Instantiate(enemy, enemypos[temp].position, enemypos[temp].rotation, 0) as GameObject;
+                Network.Instantiate(enemy, enemypos[temp].position, enemypos[temp].rotation, 0);
                 // Wraps the slot index, so a start of 3 visits 3, 4, 0, 1, 2.
                 temp++;
                 if (temp > 4) { temp = temp - 5; }

@@ -12,7 +12,7 @@ public class spwantext : MonoBehaviour
 	void Start()
 	{
 		// ft now points at the clone, not the prefab.
-		ft = Instantiate(ft) as Text;
+		ft = Instantiate(ft);
 
 		ft.text = "21";
 

@@ -10,7 +10,7 @@ public class testdebug : MonoBehaviour
     {
         var bangke = GameObject.Instantiate(Resources.Load("bangke"),posisi.transform.position, Quaternion.identity) as GameObject;
 
-        Vector2 posi = (Vector2)Camera.main.WorldToScreenPoint(posisi.transform.position);
+        Vector2 posi = Camera.main.WorldToScreenPoint(posisi.transform.position);
 
         // Screen pixels are used as anchoredPosition, so the result lines up with the object only
         // with a bottom-left anchor and a canvas scale of 1.

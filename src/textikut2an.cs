@@ -34,9 +34,9 @@ public class textikut2an : MonoBehaviour
 		{
 			pointposisi = simpan[step];
 			int random = Random.Range(0, objek.Length);
-			worldobject = Instantiate(objek[random], posisi[pointposisi].position, posisi[pointposisi].rotation) as GameObject;
+			worldobject = Instantiate(objek[random], posisi[pointposisi].position, posisi[pointposisi].rotation);
 
-			ft = Instantiate(ft) as Text;
+			ft = Instantiate(ft);
 			// The integer Random.Range excludes its maximum, so labels run 1 to 8.
 			int acak = Random.Range(1, 9);
 			ft.text = acak.ToString();

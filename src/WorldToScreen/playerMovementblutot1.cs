@@ -47,7 +47,7 @@ public class playerMovementblutot1 : TestActor
 				if(touch.position.y < (Screen.height / 5) && Time.time > nextfire){
 					nextfire = Time.time + firerate;
 					// Spawned over the network so the other player sees the bullet too.
-					GameObject peluruBaru = Network.Instantiate(peluru, posisi2.position, posisi2.rotation, 0) as GameObject;
+					Network.Instantiate(peluru, posisi2.position, posisi2.rotation, 0);
 					GetComponent<AudioSource>().Play ();
 				}
 
