@@ -62,8 +62,7 @@ public class KomboSoal : MonoBehaviour {
 						continue;
 					}
 					// A rerolled value stays within the same 1 to 17 range.
-					int jwbsementara = Random.Range (1, 18);
-					dbJwb [q] = jwbsementara;
+					dbJwb [q] = Random.Range (1, 18);
 					p = -1; // the new value is checked against every slot again
 				}
 			}

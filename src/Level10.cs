@@ -59,7 +59,6 @@ public class Level10 : MonoBehaviour
     /// </summary>
     void cekJawabanSama()
     {
-        int acak;
         for (int i = 1; i < jumlah; i++)
         {
             for (int j = 0; j < jumlah; j++)
@@ -72,8 +71,7 @@ public class Level10 : MonoBehaviour
                     }
                     else
                     {
-                        acak = Random.Range(1, 10);
-                        dbJwb[i] = acak;
+                        dbJwb[i] = Random.Range(1, 10);
                         j = -1; // the new value is checked against every slot again
                     }
 

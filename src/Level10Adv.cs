@@ -58,13 +58,11 @@ public class Level10Adv : MonoBehaviour {
     }
 
     void cekJawabanSama() {
-        int kunciJwb;
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 9605);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(100, 9605);
                     }
                 }
             }
@@ -75,8 +73,7 @@ public class Level10Adv : MonoBehaviour {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 9605);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(100, 9605);
                         j = -1; // the new value is checked against every slot again
                     }
                 }
@@ -152,8 +149,7 @@ public class Level10Adv : MonoBehaviour {
     }
 
     int randomenemy() {
-        int array = Random.Range(0, objek.Length);
-        return array;
+        return Random.Range(0, objek.Length);
     }
     IEnumerator waktu() {
         dbpos = new int[jumlah];

@@ -54,7 +54,6 @@ public class Level10mod : MonoBehaviour
     /// </summary>
     private void cekJawabanSama()
     {
-        int temp;
         for (int ib = 1; ib < jumlah; ib++)
         {
             for (int ic = 0; ic < jumlah; ic++)
@@ -63,8 +62,7 @@ public class Level10mod : MonoBehaviour
                 {
                     if (ib == ic) { continue; }
 
-                    temp = Random.Range(1, 10);
-                    dbJwb[ib] = temp;
+                    dbJwb[ib] = Random.Range(1, 10);
                     ic = -1; // the new value is checked against every slot again
                 }
 

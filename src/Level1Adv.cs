@@ -57,13 +57,11 @@ public class Level1Adv : MonoBehaviour {
     }
 
     void cekJawabanSama() {
-        int kunciJwb;
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 1008);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(100, 1008);
                     }
                 }
             }
@@ -74,8 +72,7 @@ public class Level1Adv : MonoBehaviour {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 1008);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(100, 1008);
                         j = -1; // the new value is checked against every slot again
                     }
                 }
@@ -150,8 +147,7 @@ public class Level1Adv : MonoBehaviour {
     }
 
     int randomenemy() {
-        int array = Random.Range(0, objek.Length);
-        return array;
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu() {

@@ -50,7 +50,6 @@ public class Level1mod : MonoBehaviour
 
     private void cekJawabanSama()
     {
-        int temp;
         for(int ib = 1; ib < jumlah; ib++)
         {
             for(int ic = 0; ic < jumlah; ic++)
@@ -59,8 +58,7 @@ public class Level1mod : MonoBehaviour
                 {
                     if (ib == ic) { continue; }
 
-                    temp = Random.Range(102, 200);
-                    dbJwb[ib] = temp;
+                    dbJwb[ib] = Random.Range(102, 200);
                 }
                
 
@@ -76,8 +74,7 @@ public class Level1mod : MonoBehaviour
                 {
                     if (id == ie) { continue; }
 
-                    temp = Random.Range(102, 200);
-                    dbJwb[id] = temp;
+                    dbJwb[id] = Random.Range(102, 200);
                     ie = -1; // the new value is checked against every slot again
                 }
             }

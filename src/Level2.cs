@@ -65,7 +65,6 @@ public class Level2 : MonoBehaviour
     void cekJawabanSama()
     {
         
-         int acak;
          for(int i=1;i<jumlah;i++) 
         {
            for(int j=0;j<jumlah;j++)
@@ -78,9 +77,7 @@ public class Level2 : MonoBehaviour
                    }
                    else
                    {
-                   acak=Random.Range(22,40);
-                    
-                   dbJwb[i]=acak;
+                   dbJwb[i]=Random.Range(22,40);
                    j = -1; // the new value is checked against every slot again
                    }
                    

@@ -56,13 +56,11 @@ public class Level2Adv : MonoBehaviour {
     }
 
     void cekJawabanSama() {
-        int kunciJwb;
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 1098);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(100, 1098);
                     }
                 }
             }
@@ -73,8 +71,7 @@ public class Level2Adv : MonoBehaviour {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(100, 1098);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(100, 1098);
                         j = -1; // the new value is checked against every slot again
                     }
                 }
@@ -149,8 +146,7 @@ public class Level2Adv : MonoBehaviour {
     }
 
     int randomenemy() {
-        int array = Random.Range(0, objek.Length);
-        return array;
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu() {

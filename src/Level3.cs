@@ -63,7 +63,6 @@ public class Level3 : MonoBehaviour
     void cekJawabanSama()
     {
         
-         int acak;
          for(int i=1;i<jumlah;i++) 
         {
            for(int j=0;j<jumlah;j++)
@@ -76,9 +75,7 @@ public class Level3 : MonoBehaviour
                    }
                    else
                    {
-                   acak=Random.Range(42,60);
-                    
-                   dbJwb[i]=acak;
+                   dbJwb[i]=Random.Range(42,60);
                    j = -1; // the new value is checked against every slot again
                    }
                    

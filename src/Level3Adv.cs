@@ -70,7 +70,6 @@ public class Level3Adv : MonoBehaviour {
 	/// redraw can collide again, and the second rechecks each of its redraws.
 	/// </summary>
 	void cekJawabanSama(){
-		int randomvalue;
 		for (int i=1;i<jumlah;i++) {
 			for (int j=0;j<jumlah;j++) {
 				
@@ -79,8 +78,7 @@ public class Level3Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (200, 1997);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (200, 1997);
 					}
 				}
 				
@@ -94,8 +92,7 @@ public class Level3Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (200, 1997);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (200, 1997);
 						j = -1; // the new value is checked against every slot again
 					}
 				}

@@ -78,7 +78,6 @@ public class Level4 : MonoBehaviour
     /// </summary>
     void cekJawabanSama()
     {
-        int n;
         for (int i = 1; i < jumlah; i++)
         {
             for (int j = 0; j < jumlah; j++)
@@ -90,8 +89,7 @@ public class Level4 : MonoBehaviour
                     }
                     else
                     {
-                        n = Random.Range(62, 80);
-                        dbJwb[i] = n;
+                        dbJwb[i] = Random.Range(62, 80);
                         j = -1; // the new value is checked against every slot again
                     }
                 }

@@ -68,7 +68,6 @@ public class Level4Adv : MonoBehaviour {
 	/// the first and rechecks its own redraws.
 	/// </summary>
 	void cekJawabanSama(){
-		int randomvalue;
 		for (int i=1;i<jumlah;i++) {
 			for (int j=0;j<jumlah;j++) {
 				
@@ -77,8 +76,7 @@ public class Level4Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (91, 990);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (91, 990);
 					}
 				}
 				
@@ -92,8 +90,7 @@ public class Level4Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (91, 990);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (91, 990);
 						j = -1; // the new value is checked against every slot again
 					}
 				}

@@ -53,7 +53,6 @@ public class Level4mod : MonoBehaviour
     /// </summary>
     private void cekJawabanSama()
     {
-        int temp;
         for (int ib = 1; ib < jumlah; ib++)
         {
             for (int ic = 0; ic < jumlah; ic++)
@@ -62,8 +61,7 @@ public class Level4mod : MonoBehaviour
                 {
                     if (ib == ic) { continue; }
 
-                    temp = Random.Range(602, 1000);
-                    dbJwb[ib] = temp;
+                    dbJwb[ib] = Random.Range(602, 1000);
                     ic = -1; // the new value is checked against every slot again
                 }
 

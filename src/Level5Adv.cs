@@ -68,7 +68,6 @@ public class Level5Adv : MonoBehaviour {
 	/// redraws, so no clash remains.
 	/// </summary>
 	void cekJawabanSama(){
-		int randomvalue;
 		for (int i=1;i<jumlah;i++) {
 			for (int j=0;j<jumlah;j++) {
 				
@@ -77,8 +76,7 @@ public class Level5Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (89, 999);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (89, 999);
 					}
 				}
 				
@@ -92,8 +90,7 @@ public class Level5Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (89, 999);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (89, 999);
 						j = -1; // the new value is checked against every slot again
 					}
 				}

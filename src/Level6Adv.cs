@@ -71,7 +71,6 @@ public class Level6Adv : MonoBehaviour {
 	/// Redraws duplicates of any slot in two passes; the right answer in slot 0 is never changed.
 	/// </summary>
 	void cekJawabanSama(){
-		int randomvalue;
 		for (int i=1;i<jumlah;i++) {
 			for (int j=0;j<jumlah;j++) {
 				
@@ -80,8 +79,7 @@ public class Level6Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (1, 899);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (1, 899);
 					}
 				}
 				
@@ -95,8 +93,7 @@ public class Level6Adv : MonoBehaviour {
 						continue;
 					} else {
 						
-						randomvalue = Random.Range (1, 899);
-						dbJwb[i] = randomvalue;
+						dbJwb[i] = Random.Range (1, 899);
 						j = -1; // the new value is checked against every slot again
 					}
 				}

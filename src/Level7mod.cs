@@ -68,13 +68,11 @@ public class Level7mod : MonoBehaviour {
 		{
 			for (int j = 0; j < jumlah; j++)
 			{
-				int rand;
 				if (dbJwb [i] == dbJwb [j]) 
 				{
 					if (i != j) 
 					{
-						rand = Random.Range (0,99);
-						dbJwb [i] = rand;
+						dbJwb [i] = Random.Range (0,99);
 						j = -1; // the new value is checked against every slot again
 					}
 				}

@@ -79,7 +79,6 @@ public class Level8 : MonoBehaviour
     /// </summary>
     void cekJawabanSama()
     {
-        int n;
         for (int i = 1; i < jumlah; i++)
         {
             for (int j = 0; j < jumlah; j++)
@@ -91,8 +90,7 @@ public class Level8 : MonoBehaviour
                     }
                     else
                     {
-                        n = Random.Range(1, 10);
-                        dbJwb[i] = n;
+                        dbJwb[i] = Random.Range(1, 10);
                         j = -1; // the new value is checked against every slot again
                     }
                 }

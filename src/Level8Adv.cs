@@ -75,7 +75,6 @@ public class Level8Adv : MonoBehaviour
     void cekJawabanSama()
     {
 
-        int c;
         for (int b = 1; b < jumlah; b++)
         {
             for (int i = 0; i < jumlah; i++)
@@ -86,7 +85,7 @@ public class Level8Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 999); dbJwb[b] = c;
+                    dbJwb[b] = Random.Range(1, 999);
 
 
                 }
@@ -103,7 +102,7 @@ public class Level8Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 999); dbJwb[w] = c;
+                    dbJwb[w] = Random.Range(1, 999);
                     x = -1; // the new value is checked against every slot again
 
 

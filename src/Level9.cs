@@ -77,8 +77,7 @@ public class Level9 : MonoBehaviour {
 					if (q == p) {
 						continue;
 					}
-					int jwbsementara = Random.Range (1, 10);
-					dbJwb [q] = jwbsementara;
+					dbJwb [q] = Random.Range (1, 10);
 					p = -1; // the new value is checked against every slot again
 				}
 			}

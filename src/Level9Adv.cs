@@ -74,7 +74,6 @@ public class Level9Adv : MonoBehaviour
     void cekJawabanSama()
     {
 
-        int c;
         for (int b = 1; b < jumlah; b++)
         {
             for (int i = 0; i < jumlah; i++)
@@ -85,7 +84,7 @@ public class Level9Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 785); dbJwb[b] = c;
+                    dbJwb[b] = Random.Range(1, 785);
 
 
                 }
@@ -102,7 +101,7 @@ public class Level9Adv : MonoBehaviour
                     {
                         continue;
                     }
-                    c = Random.Range(1, 785); dbJwb[w] = c;
+                    dbJwb[w] = Random.Range(1, 785);
                     x = -1; // the new value is checked against every slot again
 
 

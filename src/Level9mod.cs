@@ -64,7 +64,6 @@ public class Level9mod : MonoBehaviour
     /// </summary>
     void cekJawabanSama()
     {
-        int temp;
         // Starts at 1 so slot 0, the correct answer, is never redrawn.
         for (int i = 1; i < jumlah; i++)
         {
@@ -79,8 +78,7 @@ public class Level9mod : MonoBehaviour
 
                     //acak ulang jika ada jawaban yang sama
 
-                    temp = UnityEngine.Random.Range(1, 100);
-                    dbJwb[i] = temp;
+                    dbJwb[i] = UnityEngine.Random.Range(1, 100);
                     j = -1; // the new value is checked against every slot again
                 }
             }

@@ -55,13 +55,11 @@ public class SpwanObject : MonoBehaviour {
     /// duplicates remain.
     /// </summary>
     void cekJawabanSama() {
-        int kunciJwb;
         for (int i = 1; i < jumlah; i++) {
             for (int j = 0; j < jumlah; j++) {
                 if (dbJwb[i] == dbJwb[j]) {
                     if (i != j) {
-                        kunciJwb = Random.Range(1, 10);
-                        dbJwb[i] = kunciJwb;
+                        dbJwb[i] = Random.Range(1, 10);
                         j = -1; // the new value is checked against every slot again
                     }
                 }
@@ -139,8 +137,7 @@ public class SpwanObject : MonoBehaviour {
 
     int randomenemy() {
         // The max is exclusive, so any prefab in objek can be picked.
-        int array = Random.Range(0, objek.Length);
-        return array;
+        return Random.Range(0, objek.Length);
     }
 
     IEnumerator waktu() {

@@ -79,7 +79,6 @@ public class Level1 : MonoBehaviour
     void cekJawabanSama()
     {
         
-         int acak;
          for(int i=1;i<jumlah;i++) 
         {
            for(int j=0;j<jumlah;j++)
@@ -93,8 +92,7 @@ public class Level1 : MonoBehaviour
                    else
                    {
                    // Rerolls use 1 to 9 even when the other answers are two digits.
-                   acak=Random.Range(1,10);
-                   dbJwb[i]=acak;
+                   dbJwb[i]=Random.Range(1,10);
                    }
                    
                }
@@ -112,8 +110,7 @@ public class Level1 : MonoBehaviour
                    }
                    else
                    {
-                   acak=Random.Range(1,10);
-                   dbJwb[i]=acak;
+                   dbJwb[i]=Random.Range(1,10);
                    j = -1; // the new value is checked against every slot again
                    }
                    

@@ -106,7 +106,6 @@ public class muli : NetworkBehaviour {
     [RPC]
     void cekJawabanSama()
     {
-        int r;
         for (int i = 1; i < 5; i++)
         {
 
@@ -117,8 +116,7 @@ public class muli : NetworkBehaviour {
                 {
                     if (i != j)
                     {
-                        r = Random.Range(0, 9);
-                        dbJwb[i] = r;
+                        dbJwb[i] = Random.Range(0, 9);
                     }
                 }
 
@@ -134,8 +132,7 @@ public class muli : NetworkBehaviour {
                 {
                     if (i != j)
                     {
-                        r = Random.Range(0, 9);
-                        dbJwb[i] = r;
+                        dbJwb[i] = Random.Range(0, 9);
                         j = -1; // the new value is checked against every slot again
                     }
                 }
@@ -539,7 +536,6 @@ public class muli : NetworkBehaviour {
         saklar1 = true;
         P1.gameObject.SetActive(true);
         bg.gameObject.SetActive(true);
-        NetworkView nView= GetComponent<NetworkView>();
         Network.Instantiate(player2, posisi2.position, posisi2.rotation, 0);
 
 

@@ -38,8 +38,7 @@ public class textikut2an : MonoBehaviour
 
 			ft = Instantiate(ft);
 			// The integer Random.Range excludes its maximum, so labels run 1 to 8.
-			int acak = Random.Range(1, 9);
-			ft.text = acak.ToString();
+			ft.text = Random.Range(1, 9).ToString();
 
 			ft.transform.parent = paren;
 			Vector2 screenpos = Camera.main.transform.InverseTransformPoint(posisi[pointposisi].position);
