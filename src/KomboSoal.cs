@@ -72,7 +72,7 @@ public class KomboSoal : MonoBehaviour {
 	void spawntex(int posisitext,int step)
 	{
 		ft2 = Instantiate (ft);
-		float off = offset.x;
+		float original = offset.x;
 		if (dbJwb[step].ToString().Length == 1) 
 		{
 			if (offset.x < 0) 
@@ -102,7 +102,7 @@ public class KomboSoal : MonoBehaviour {
 		ft2.text = dbJwb[step].ToString();
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3(posisi[posisitext].position.x+offset.x,posisi[posisitext].position.y+offset.y,posisi[posisitext].position.z- offset.z);
-		offset.x = off;
+		offset.x = original;
 	}
 	
 	

@@ -91,7 +91,7 @@ public class Level10 : MonoBehaviour
         ft2.GetComponent<Rigidbody>().drag = speed;
         // One-digit labels shift 0.16 outward and three-digit ones 0.06, keeping the sign of
         // offset.x; offset.x is restored afterwards.
-        float yo = offset.x;
+        float original = offset.x;
         //mengatur posisi text di kontain nya benda 
         if (dbJwb[step].ToString().Length == 1)
         {
@@ -124,7 +124,7 @@ public class Level10 : MonoBehaviour
         ft2.text = dbJwb[step].ToString();
         ft2.transform.parent = paren;
         ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
-        offset.x = yo;
+        offset.x = original;
     }
     public void acaksoal()
     {

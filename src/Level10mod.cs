@@ -76,7 +76,7 @@ public class Level10mod : MonoBehaviour
         ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
-        float temp = offset.x;
+        float original = offset.x;
         if (dbJwb[step].ToString().Length == 1)
         {
             
@@ -116,7 +116,7 @@ public class Level10mod : MonoBehaviour
 
         // Restores offset.x so the digit nudge applies to this text only and does not pile up
         // across spawns.
-        offset.x = temp;
+        offset.x = original;
     }
     public void acaksoal()
     {   //acak soal

@@ -86,7 +86,7 @@ public class Level1mod : MonoBehaviour
         ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
-        float temp = offset.x;
+        float original = offset.x;
         if (dbJwb[step].ToString().Length == 1)
         {
             
@@ -110,7 +110,6 @@ public class Level1mod : MonoBehaviour
             {
                 //membuat minus menjadi plus
                 offset.x = offset.x * -1f;
-                offset.x = offset.x;
                 offset.x *= -1;
             }
             else
@@ -124,7 +123,7 @@ public class Level1mod : MonoBehaviour
         ft2.transform.parent = paren;
         ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
 
-        offset.x = temp;
+        offset.x = original;
     }
     public void acaksoal()
     {   //acak soal

@@ -95,7 +95,7 @@ public class Level2 : MonoBehaviour
        ft2.GetComponent<Rigidbody>().drag=speed;
        // Two-digit labels get no shift; one-digit ones shift 0.16 outward and three-digit ones
        // 0.06.
-       float yo=offset.x;
+       float original=offset.x;
        //mengatur posisi text di kontain nya benda 
        if(dbJwb[step].ToString().Length==1)
        {
@@ -129,7 +129,7 @@ public class Level2 : MonoBehaviour
      ft2.transform.parent = paren;
     ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y +offset.y, posisi[posisitext].position.z - offset.z);
        // Restores offset.x so the per-label shift does not build up.
-       offset.x=yo;
+       offset.x=original;
     }
      public void acaksoal()
    {

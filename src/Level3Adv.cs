@@ -107,7 +107,7 @@ public class Level3Adv : MonoBehaviour {
 		ft2.GetComponent<Rigidbody> ().drag = speed;
 		// The offset is saved and restored below so the per-length nudge never accumulates across
 		// spawns.
-		float a = offset.x;
+		float original = offset.x;
 		// One-digit labels move 0.16 further from the spawn point's centre and three-digit labels
 		// 0.1 closer, on whichever side offset.x already sits.
 		if (dbJwb[step].ToString().Length==1) {
@@ -134,7 +134,7 @@ public class Level3Adv : MonoBehaviour {
 		ft2.text = dbJwb[step].ToString ();
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3 (posisi [posisitext].position.x + offset.x, posisi [posisitext].position.y + offset.y, posisi [posisitext].position.z - offset.z);
-		offset.x = a;
+		offset.x = original;
 		
 	}
 	public void acaksoal(){

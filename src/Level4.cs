@@ -102,7 +102,7 @@ public class Level4 : MonoBehaviour
         ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
-        float x = offset.x;
+        float original = offset.x;
         if (dbJwb[step].ToString().Length == 1)
         {
             if (offset.x < 0)
@@ -136,7 +136,7 @@ public class Level4 : MonoBehaviour
         ft2.transform.parent = paren;
         ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
 
-        offset.x = x;
+        offset.x = original;
     }
     public void acaksoal()
     {

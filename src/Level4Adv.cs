@@ -104,7 +104,7 @@ public class Level4Adv : MonoBehaviour {
 		ft2 = Instantiate (ft);
 		ft2.GetComponent<Rigidbody> ().drag = speed;
 		// Saved so the length-based nudge below is undone after placing this label.
-		float a = offset.x;
+		float original = offset.x;
 		// One-digit labels shift 0.16 outward and three-digit ones 0.1 inward, keeping the sign of
 		// offset.x.
 		if (dbJwb[step].ToString().Length==1) {
@@ -131,7 +131,7 @@ public class Level4Adv : MonoBehaviour {
 		ft2.text = dbJwb[step].ToString ();
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3 (posisi [posisitext].position.x + offset.x, posisi [posisitext].position.y + offset.y, posisi [posisitext].position.z - offset.z);
-		offset.x = a;
+		offset.x = original;
 		
 	}
 	public void acaksoal(){

@@ -75,7 +75,7 @@ public class Level4mod : MonoBehaviour
         ft2 = Instantiate(ft);
         ft2.GetComponent<Rigidbody>().drag = speed;
 
-        float temp = offset.x;
+        float original = offset.x;
         if (dbJwb[step].ToString().Length == 1)
         {
 
@@ -112,7 +112,7 @@ public class Level4mod : MonoBehaviour
         ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
 
         // Restores offset.x so the three-digit nudge of 0.06 applies only to this text.
-        offset.x = temp;
+        offset.x = original;
     }
     public void acaksoal()
     {   //acak soal

@@ -104,7 +104,7 @@ public class Level5Adv : MonoBehaviour {
 		ft2 = Instantiate (ft);
 		ft2.GetComponent<Rigidbody> ().drag = speed;
 		// Restored after positioning so offsets do not build up between labels.
-		float a = offset.x;
+		float original = offset.x;
 		// Two-digit labels keep the base offset; one- and three-digit labels get nudged to sit
 		// centred on the target.
 		if (dbJwb[step].ToString().Length==1) {
@@ -131,7 +131,7 @@ public class Level5Adv : MonoBehaviour {
 		ft2.text = dbJwb[step].ToString ();
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3 (posisi [posisitext].position.x + offset.x, posisi [posisitext].position.y + offset.y, posisi [posisitext].position.z - offset.z);
-		offset.x = a;
+		offset.x = original;
 		
 	}
 	public void acaksoal(){

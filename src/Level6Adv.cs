@@ -107,7 +107,7 @@ public class Level6Adv : MonoBehaviour {
 		ft2 = Instantiate (ft);
 		ft2.GetComponent<Rigidbody> ().drag = speed;
 		// Saved and restored so the digit-length shift applies to this label only.
-		float a = offset.x;
+		float original = offset.x;
 		// A one-digit answer such as 0 to 9 shifts outward 0.16; three-digit answers shift inward
 		// 0.1.
 		if (dbJwb[step].ToString().Length==1) {
@@ -134,7 +134,7 @@ public class Level6Adv : MonoBehaviour {
 		ft2.text = dbJwb[step].ToString ();
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3 (posisi [posisitext].position.x + offset.x, posisi [posisitext].position.y + offset.y, posisi [posisitext].position.z - offset.z);
-		offset.x = a;
+		offset.x = original;
 		
 	}
 	public void acaksoal(){

@@ -123,7 +123,7 @@ public class Level8Adv : MonoBehaviour
 
         // The offset is nudged by digit count and then restored at the end, so the nudge never
         // builds up between labels.
-        float x = offset.x;
+        float original = offset.x;
         // One digit moves the label 0.16 further from zero. For example, 0.5 becomes 0.66.
         if (dbJwb[step].ToString().Length == 1)
         {
@@ -158,7 +158,7 @@ public class Level8Adv : MonoBehaviour
         ft2.text = dbJwb[step].ToString();
         ft2.transform.parent = paren;
         ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
-        offset.x = x;
+        offset.x = original;
     }
                             
 

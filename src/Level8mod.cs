@@ -87,7 +87,7 @@ public class Level8mod : MonoBehaviour {
 	{
 		ft2 = Instantiate(ft);
 		ft2.GetComponent<Rigidbody>().drag=speed;
-		float tempoffset = offset.x;
+		float original = offset.x;
 		if(dbJwb[step].ToString().Length == 1)
 		{
 			if(offset.x < 0)
@@ -120,7 +120,7 @@ public class Level8mod : MonoBehaviour {
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3 (posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
 		// Restores the shared offset so the widening does not pile up across labels.
-		offset.x = tempoffset;
+		offset.x = original;
 	}
 	public void acaksoal()
 	{

@@ -88,7 +88,7 @@ public class Level9 : MonoBehaviour {
 	{
 		ft2 = Instantiate (ft);
 		ft2.GetComponent<Rigidbody> ().drag = speed;
-		float off = offset.x;
+		float original = offset.x;
 		// One-digit labels are pushed 0.16 further out and three-digit labels 0.06 further out,
 		// keeping the sign. For example, an offset.x of -0.5 becomes -0.66 for "7".
 		if (dbJwb[step].ToString().Length == 1) 
@@ -121,7 +121,7 @@ public class Level9 : MonoBehaviour {
 		ft2.transform.parent = paren;
 		ft2.transform.position = new Vector3(posisi[posisitext].position.x+offset.x,posisi[posisitext].position.y+offset.y,posisi[posisitext].position.z- offset.z);
 		// Restores the inspector offset so the next label starts from the same base.
-		offset.x = off;
+		offset.x = original;
 	}
 	
 	//fungsi ACAK SOAL

@@ -121,7 +121,7 @@ public class Level9Adv : MonoBehaviour
 
         // The offset is nudged by digit count and then restored at the end, so the nudge never
         // builds up between labels.
-        float x = offset.x;
+        float original = offset.x;
         if (dbJwb[step].ToString().Length == 1)
         {
 
@@ -155,7 +155,7 @@ public class Level9Adv : MonoBehaviour
         ft2.text = dbJwb[step].ToString();
         ft2.transform.parent = paren;
         ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y + offset.y, posisi[posisitext].position.z - offset.z);
-        offset.x = x;
+        offset.x = original;
     }
 
 

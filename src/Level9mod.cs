@@ -98,7 +98,7 @@ public class Level9mod : MonoBehaviour
 
         // Saved so the width nudges below apply to this label only and the shared offset is
         // restored afterwards.
-        float temp = offset.x;
+        float original = offset.x;
         // One-digit labels are pushed 0.16 further from centre and three-digit ones 0.06, keeping
         // the number centred on the enemy. With offset.x = -0.2, a one-digit label is placed at
         // -0.36.
@@ -136,7 +136,7 @@ public class Level9mod : MonoBehaviour
         ft2.transform.position = new Vector3((posisi[posisitext].position.x + offset.x),
                                               (posisi[posisitext].position.y + offset.y),
                                                (posisi[posisitext].position.z) - offset.z);
-        offset.x = temp;
+        offset.x = original;
 
     }
     // Acak Soal

@@ -33,10 +33,10 @@ public class SentuhanText : MonoBehaviour
             return;
         }
         // Throws FormatException if the text is not a whole number.
-        int nilaipenanda = int.Parse(penanda);
-        Debug.Log("penanda =" + nilaipenanda);
+        int nilai = int.Parse(penanda);
+        Debug.Log("penanda =" + nilai);
         // Hit or miss, both objects are destroyed. Only a miss increments kesalahan.
-        if (nilaipenanda == gameController.Trueopsi)
+        if (nilai == gameController.Trueopsi)
         {
             gameController.AddScore(scoreValue);
             Instantiate(explosion, transform.position, transform.rotation);

@@ -38,10 +38,10 @@ public class SentuhanTextlevel10mod : MonoBehaviour
         }
 
         // Parse throws if the label text is not a plain integer.
-        int text = int.Parse(penanda);
-        Debug.Log("penanda =" + text);
+        int nilai = int.Parse(penanda);
+        Debug.Log("penanda =" + nilai);
 
-        if (text == gameController.Trueopsi)
+        if (nilai == gameController.Trueopsi)
         {
             gameController.AddScore(scoreValue);
             Instantiate(explosion, transform.position, transform.rotation);

@@ -40,11 +40,11 @@ public class SentuhanTextlevel4Adv : MonoBehaviour
         }
 
         // Throws if the label text is not a whole number.
-        int kacau = int.Parse(penanda);
-        Debug.Log("penanda =" + kacau);
+        int nilai = int.Parse(penanda);
+        Debug.Log("penanda =" + nilai);
         // Any hit other than the correct answer counts as a wrong hit. In both branches, both
         // objects are destroyed.
-        if (kacau == gameController.Trueopsi)
+        if (nilai == gameController.Trueopsi)
         {
             gameController.AddScore(scoreValue);
 

@@ -37,12 +37,12 @@ public class SentuhanTextlevel5mod : MonoBehaviour
 			return;
 		}
 
-        int  text=(int.Parse(penanda));
-        Debug.Log("penanda ="+text);
+        int nilai = int.Parse(penanda);
+        Debug.Log("penanda ="+nilai);
        
         //kondisi hasil jawaban
 
-        if (text == gameController.Trueopsi) {
+        if (nilai == gameController.Trueopsi) {
 			gameController.AddScore (scoreValue);   	
             Instantiate (explosion, transform.position, transform.rotation);
             Destroy (other.gameObject);

@@ -33,9 +33,9 @@ public class SentuhanTextlevel9Adv : MonoBehaviour
             return;
         }
         // int.Parse throws if the captured text is empty or not a number.
-        int pen =int.Parse(penanda);
-        Debug.Log("penanda =" + pen);
-        if (pen == gameController.Trueopsi)
+        int nilai = int.Parse(penanda);
+        Debug.Log("penanda =" + nilai);
+        if (nilai == gameController.Trueopsi)
         {
             gameController.AddScore(scoreValue);
             Instantiate(explosion, transform.position, transform.rotation);

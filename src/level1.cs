@@ -131,7 +131,7 @@ public class Level1 : MonoBehaviour
     
     ft2 = Instantiate(ft);
        ft2.GetComponent<Rigidbody>().drag=speed;
-       float yo=offset.x;
+       float original=offset.x;
        // One-digit labels shift 0.16 outward and three-digit ones 0.06, keeping the sign of
        // offset.x; for example -0.2 becomes -0.36.
        if(dbJwb[step].ToString().Length==1)
@@ -166,7 +166,7 @@ public class Level1 : MonoBehaviour
      ft2.transform.parent = paren;
     ft2.transform.position = new Vector3(posisi[posisitext].position.x + offset.x, posisi[posisitext].position.y +offset.y, posisi[posisitext].position.z - offset.z);
        // Restores offset.x so the shift does not pile up across labels.
-       offset.x=yo;
+       offset.x=original;
     }
      public void acaksoal()
    {
