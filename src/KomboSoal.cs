@@ -46,24 +46,24 @@ public class KomboSoal : MonoBehaviour {
 	
 	void simpanJawaban(int jwb){
 		dbJwb [0] = jwb;
-		for (int z = 1; z < jumlah; z++) {
+		for (int i = 1; i < jumlah; i++) {
 			// Distractors run from 1 to 17, since Random.Range excludes 18. The largest sum,
 			// 8+8=16, fits in this range.
-			dbJwb [z] = Random.Range (1, 18);
+			dbJwb [i] = Random.Range (1, 18);
 		}
 	}
 	//fungsi random value dan kondisi terhadap true value
 	void cekJawabanSama(){
-		for (int q = 1; q < jumlah; q++) {
-			for (int p = 0; p < jumlah; p++) {
-				if (dbJwb [q] == dbJwb [p])
+		for (int i = 1; i < jumlah; i++) {
+			for (int j = 0; j < jumlah; j++) {
+				if (dbJwb [i] == dbJwb [j])
 				{
-					if (q == p) {
+					if (i == j) {
 						continue;
 					}
 					// A rerolled value stays within the same 1 to 17 range.
-					dbJwb [q] = Random.Range (1, 18);
-					p = -1; // the new value is checked against every slot again
+					dbJwb [i] = Random.Range (1, 18);
+					j = -1; // the new value is checked against every slot again
 				}
 			}
 		}
@@ -144,8 +144,7 @@ public class KomboSoal : MonoBehaviour {
 					if (i == j) {
 						continue;
 					}
-					int jwbsementara = Random.Range (0, jumlah);
-					dbpos[i] = jwbsementara;
+					dbpos[i] = Random.Range (0, jumlah);
 					j = -1; // the new position is checked against every slot again
 				}
 			}

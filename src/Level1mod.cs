@@ -39,26 +39,26 @@ public class Level1mod : MonoBehaviour
     private void simpanJawaban(int jwb)
     {
         dbJwb[0] = jwb;
-        for (int ia = 1; ia < jumlah; ia++)
+        for (int i = 1; i < jumlah; i++)
         {
             // Wrong answers are 102 to 199, the same range as hasilHitung (102 to 198), so they
             // can match the right answer.
-            dbJwb[ia] = Random.Range(102, 200);
+            dbJwb[i] = Random.Range(102, 200);
 
         }
     }
 
     private void cekJawabanSama()
     {
-        for(int ib = 1; ib < jumlah; ib++)
+        for(int i = 1; i < jumlah; i++)
         {
-            for(int ic = 0; ic < jumlah; ic++)
+            for(int j = 0; j < jumlah; j++)
             {
-                if(dbJwb[ib] == dbJwb[ic])
+                if(dbJwb[i] == dbJwb[j])
                 {
-                    if (ib == ic) { continue; }
+                    if (i == j) { continue; }
 
-                    dbJwb[ib] = Random.Range(102, 200);
+                    dbJwb[i] = Random.Range(102, 200);
                 }
                
 
@@ -66,16 +66,16 @@ public class Level1mod : MonoBehaviour
         }
         // A second pass catches duplicates created by re-rolls in the first pass and rechecks
         // its own re-rolls, so no repeat is left.
-        for(int id = 1; id < jumlah; id++)
+        for(int i = 1; i < jumlah; i++)
         {
-            for(int ie = 0; ie < jumlah; ie++)
+            for(int j = 0; j < jumlah; j++)
             {
-                if (dbJwb[id] == dbJwb[ie])
+                if (dbJwb[i] == dbJwb[j])
                 {
-                    if (id == ie) { continue; }
+                    if (i == j) { continue; }
 
-                    dbJwb[id] = Random.Range(102, 200);
-                    ie = -1; // the new value is checked against every slot again
+                    dbJwb[i] = Random.Range(102, 200);
+                    j = -1; // the new value is checked against every slot again
                 }
             }
         }
@@ -137,14 +137,14 @@ public class Level1mod : MonoBehaviour
     public void acakposisi()
     {
         int temp;
-        for (int aa = 0; aa < jumlah; aa++)
+        for (int i = 0; i < jumlah; i++)
         {  ///urutkan a
-            dbpos[aa] = aa;
+            dbpos[i] = i;
         }
-        for (int bb = 0; bb < jumlah; bb++)
+        for (int i = 0; i < jumlah; i++)
         {   ///tamipilkan urutan
             Debug.Log("sebelum");
-            Debug.Log("posisi " + bb + " =" + dbpos[bb]);
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
 
         }
         //acak urutan a b c 
@@ -154,10 +154,10 @@ public class Level1mod : MonoBehaviour
         dbpos[0] = dbpos[acak];
         dbpos[acak] = temp;
 
-        for (int bb = 0; bb < jumlah; bb++)
+        for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");
-            Debug.Log("posisi " + bb + " =" + dbpos[bb]);
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
 
         }
 

@@ -38,11 +38,11 @@ public class Level4mod : MonoBehaviour
     private void simpanJawaban(int jwb)
     {
         dbJwb[0] = jwb;
-        for (int ia = 1; ia < jumlah; ia++)
+        for (int i = 1; i < jumlah; i++)
         {
             // Wrong answers are 602 to 999, covering the whole sum range 602 to 998, so they can
             // equal the right answer.
-            dbJwb[ia] = Random.Range(602, 1000);
+            dbJwb[i] = Random.Range(602, 1000);
 
         }
     }
@@ -53,16 +53,16 @@ public class Level4mod : MonoBehaviour
     /// </summary>
     private void cekJawabanSama()
     {
-        for (int ib = 1; ib < jumlah; ib++)
+        for (int i = 1; i < jumlah; i++)
         {
-            for (int ic = 0; ic < jumlah; ic++)
+            for (int j = 0; j < jumlah; j++)
             {
-                if (dbJwb[ib] == dbJwb[ic])
+                if (dbJwb[i] == dbJwb[j])
                 {
-                    if (ib == ic) { continue; }
+                    if (i == j) { continue; }
 
-                    dbJwb[ib] = Random.Range(602, 1000);
-                    ic = -1; // the new value is checked against every slot again
+                    dbJwb[i] = Random.Range(602, 1000);
+                    j = -1; // the new value is checked against every slot again
                 }
 
 
@@ -126,14 +126,14 @@ public class Level4mod : MonoBehaviour
     public void acakposisi()
     {
         int temp;
-        for (int aa = 0; aa < jumlah; aa++)
+        for (int i = 0; i < jumlah; i++)
         {  ///urutkan a
-            dbpos[aa] = aa;
+            dbpos[i] = i;
         }
-        for (int bb = 0; bb < jumlah; bb++)
+        for (int i = 0; i < jumlah; i++)
         {   ///tamipilkan urutan
             Debug.Log("sebelum");
-            Debug.Log("posisi " + bb + " =" + dbpos[bb]);
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
 
         }
         //acak urutan a b c 
@@ -143,10 +143,10 @@ public class Level4mod : MonoBehaviour
         dbpos[0] = dbpos[acak];
         dbpos[acak] = temp;
 
-        for (int bb = 0; bb < jumlah; bb++)
+        for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");
-            Debug.Log("posisi " + bb + " =" + dbpos[bb]);
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
 
         }
 

@@ -61,9 +61,9 @@ public class Level8Adv : MonoBehaviour
     {
         dbJwb[0] = jwb;
 
-        for (int b = 1; b < jumlah; b++)
+        for (int i = 1; i < jumlah; i++)
         {
-            dbJwb[b] = Random.Range(1, 999);
+            dbJwb[i] = Random.Range(1, 999);
         }
     }
 
@@ -75,35 +75,35 @@ public class Level8Adv : MonoBehaviour
     void cekJawabanSama()
     {
 
-        for (int b = 1; b < jumlah; b++)
+        for (int i = 1; i < jumlah; i++)
         {
-            for (int i = 0; i < jumlah; i++)
+            for (int j = 0; j < jumlah; j++)
             {
-                if (dbJwb[b] == dbJwb[i])
+                if (dbJwb[i] == dbJwb[j])
                 {
-                    if (b == i)
+                    if (i == j)
                     {
                         continue;
                     }
-                    dbJwb[b] = Random.Range(1, 999);
+                    dbJwb[i] = Random.Range(1, 999);
 
 
                 }
             }
         }
         
-        for (int w = 1; w < jumlah; w++)
+        for (int i = 1; i < jumlah; i++)
         {
-            for (int x = 0; x < jumlah; x++)
+            for (int j = 0; j < jumlah; j++)
             {
-                if (dbJwb[w] == dbJwb[x])
+                if (dbJwb[i] == dbJwb[j])
                 {
-                    if (w == x)
+                    if (i == j)
                     {
                         continue;
                     }
-                    dbJwb[w] = Random.Range(1, 999);
-                    x = -1; // the new value is checked against every slot again
+                    dbJwb[i] = Random.Range(1, 999);
+                    j = -1; // the new value is checked against every slot again
 
 
                 }
@@ -194,10 +194,10 @@ public class Level8Adv : MonoBehaviour
             dbpos[i] = i;
         }
 
-        for (int e = 0; e < jumlah; e++)
+        for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sebelum");
-            Debug.Log("posisi "+e+" =" + dbpos[e]);
+            Debug.Log("posisi "+i+" =" + dbpos[i]);
         }
         
         
@@ -208,10 +208,10 @@ public class Level8Adv : MonoBehaviour
         lap = dbpos[0];
         dbpos[0] = dbpos[acak];
         dbpos[acak] = lap;
-        for (int e = 0; e < jumlah; e++)
+        for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");
-            Debug.Log("posisi " + e + " =" + dbpos[e]);
+            Debug.Log("posisi " + i + " =" + dbpos[i]);
         }
 
     }

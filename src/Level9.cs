@@ -60,8 +60,8 @@ public class Level9 : MonoBehaviour {
 		// Slot 0 is the correct answer. The other slots get distractors from 1 to 9, because the
 		// int Random.Range excludes its upper bound.
 		dbJwb [0] = jwb;
-		for (int z = 1; z < jumlah; z++) {
-			dbJwb [z] = Random.Range (1, 10);
+		for (int i = 1; i < jumlah; i++) {
+			dbJwb [i] = Random.Range (1, 10);
 		}
 	}
 
@@ -70,15 +70,15 @@ public class Level9 : MonoBehaviour {
 	/// answer survives.
 	/// </summary>
 	void cekJawabanSama(){
-		for (int q = 1; q < jumlah; q++) {
-			for (int p = 0; p < jumlah; p++) {
-				if (dbJwb [q] == dbJwb [p])
+		for (int i = 1; i < jumlah; i++) {
+			for (int j = 0; j < jumlah; j++) {
+				if (dbJwb [i] == dbJwb [j])
 				{
-					if (q == p) {
+					if (i == j) {
 						continue;
 					}
-					dbJwb [q] = Random.Range (1, 10);
-					p = -1; // the new value is checked against every slot again
+					dbJwb [i] = Random.Range (1, 10);
+					j = -1; // the new value is checked against every slot again
 				}
 			}
 		}
