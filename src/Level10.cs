@@ -153,7 +153,7 @@ public class Level10 : MonoBehaviour
     /// </summary>
     public void acakposisi()
     {
-        int acak;
+        int temp;
 
         for (int i = 0; i < jumlah; i++)
         {
@@ -168,9 +168,9 @@ public class Level10 : MonoBehaviour
         }
         int rand = Random.Range(0, jumlah);
 
-        acak = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[rand];
-        dbpos[rand] = acak;
+        dbpos[rand] = temp;
         for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

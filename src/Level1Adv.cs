@@ -127,10 +127,10 @@ public class Level1Adv : MonoBehaviour {
             Debug.Log("posisi " + i + " =" + dbpos[i]);
         }
         int random = Random.Range(0, jumlah);
-        int awal;
-        awal = dbpos[0];
+        int temp;
+        temp = dbpos[0];
         dbpos[0] = dbpos[random];
-        dbpos[random] = awal;
+        dbpos[random] = temp;
         for (int i = 0; i < jumlah; i++) {
             Debug.Log("sesudah");
             Debug.Log("posisi " + i + " =" + dbpos[i]);

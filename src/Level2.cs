@@ -147,7 +147,7 @@ public class Level2 : MonoBehaviour
    /// </summary>
    public void acakposisi()
    {
-        int acak;
+        int temp;
        
         for (int i = 0; i < jumlah; i++)
         {
@@ -162,9 +162,9 @@ public class Level2 : MonoBehaviour
         }
         int rand = Random.Range(0, jumlah); //di acak 
 
-        acak = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[rand];
-        dbpos[rand] = acak;
+        dbpos[rand] = temp;
         for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

@@ -140,7 +140,7 @@ public class Level3 : MonoBehaviour
 
    public void acakposisi()
    {
-        int acak;
+        int temp;
        
         for (int i = 0; i < jumlah; i++)
         {
@@ -156,9 +156,9 @@ public class Level3 : MonoBehaviour
         // Swaps slot 0 with one random slot so the correct answer lands at a random position.
         int rand = Random.Range(0, jumlah);
 
-        acak = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[rand];
-        dbpos[rand] = acak;
+        dbpos[rand] = temp;
         for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

@@ -154,7 +154,7 @@ public class Level4 : MonoBehaviour
     /// </summary>
     public void acakposisi()
     {
-        int i, n;
+        int i, temp;
         for (i = 0; i < jumlah; i++)
         {
             dbpos[i] = i;
@@ -165,9 +165,9 @@ public class Level4 : MonoBehaviour
             Debug.Log("posisi " + i + " =" + dbpos[i]);
         }
         int r = Random.Range(0, jumlah);
-        n = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[r];
-        dbpos[r] = n;
+        dbpos[r] = temp;
         for (i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

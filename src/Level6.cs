@@ -164,7 +164,7 @@ public class Level6 : MonoBehaviour
     /// </summary>
     public void acakposisi()
     {
-        int i, n;
+        int i, temp;
         for (i = 0; i < jumlah; i++)
         {
             dbpos[i] = i;
@@ -175,9 +175,9 @@ public class Level6 : MonoBehaviour
             Debug.Log("posisi " + i + " =" + dbpos[i]);
         }
         int r = Random.Range(0, jumlah);
-        n = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[r];
-        dbpos[r] = n;
+        dbpos[r] = temp;
         for (i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

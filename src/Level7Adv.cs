@@ -189,7 +189,7 @@ public class Level7Adv : MonoBehaviour
     /// </summary>
     public void acakposisi()
     {
-        int lap;
+        int temp;
 
         for (int i = 0; i < jumlah; i++)
         {
@@ -207,9 +207,9 @@ public class Level7Adv : MonoBehaviour
         int acak = UnityEngine.Random.Range(0, jumlah);
 
 
-        lap = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[acak];
-        dbpos[acak] = lap;
+        dbpos[acak] = temp;
         for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

@@ -163,7 +163,7 @@ public class Level8 : MonoBehaviour
     /// </summary>
     public void acakposisi()
     {
-        int i, n;
+        int i, temp;
         for (i = 0; i < jumlah; i++)
         {
             dbpos[i] = i;
@@ -174,9 +174,9 @@ public class Level8 : MonoBehaviour
             Debug.Log("posisi " + i + " =" + dbpos[i]);
         }
         int r = Random.Range(0, jumlah);
-        n = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[r];
-        dbpos[r] = n;
+        dbpos[r] = temp;
         for (i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

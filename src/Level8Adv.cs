@@ -187,7 +187,7 @@ public class Level8Adv : MonoBehaviour
     /// </summary>
     public void acakposisi()
     {
-        int lap;
+        int temp;
 
         for(int i = 0; i < jumlah; i++)
         {
@@ -205,9 +205,9 @@ public class Level8Adv : MonoBehaviour
         int acak = UnityEngine.Random.Range(0, jumlah);
         
             
-        lap = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[acak];
-        dbpos[acak] = lap;
+        dbpos[acak] = temp;
         for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");

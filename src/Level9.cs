@@ -157,10 +157,10 @@ public class Level9 : MonoBehaviour {
 		int nextpos;
 		nextpos = Random.Range (0, jumlah);
 		
-		int penyimpan;
-		penyimpan = dbpos [0];
+		int temp;
+		temp = dbpos [0];
 		dbpos [0] = dbpos [nextpos];
-		dbpos [nextpos] = penyimpan;
+		dbpos [nextpos] = temp;
 		
 		for (int i = 0; i < jumlah; i++) {
 			Debug.Log ("sesudah");

@@ -116,10 +116,10 @@ public class SpwanObject : MonoBehaviour {
         // Only slot 0 is swapped with a random slot, so the correct answer lands at a random
         // position while the others stay mostly in order.
         int random = Random.Range(0, jumlah);
-        int awal;
-        awal = dbpos[0];
+        int temp;
+        temp = dbpos[0];
         dbpos[0] = dbpos[random];
-        dbpos[random] = awal;
+        dbpos[random] = temp;
         for (int i = 0; i < jumlah; i++) {
             Debug.Log("sesudah");
             Debug.Log("posisi " + i + " =" + dbpos[i]);

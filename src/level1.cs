@@ -184,7 +184,7 @@ public class Level1 : MonoBehaviour
    /// </summary>
    public void acakposisi()
    {
-        int acak;
+        int temp;
        
         for (int i = 0; i < jumlah; i++)
         {
@@ -199,9 +199,9 @@ public class Level1 : MonoBehaviour
         }
         int rand = Random.Range(0, jumlah);
 
-        acak = dbpos[0];
+        temp = dbpos[0];
         dbpos[0] = dbpos[rand];
-        dbpos[rand] = acak;
+        dbpos[rand] = temp;
         for (int i = 0; i < jumlah; i++)
         {
             Debug.Log("sesudah");
