@@ -141,9 +141,7 @@ public class Level3Adv : MonoBehaviour {
 		angka1 = Random.Range (100, 999);
 		angka2 = Random.Range (100, 999);
 		hasilHitung=angka1+angka2;
-		string a = angka1.ToString ();
-		string b = angka2.ToString ();
-		soal.text = a+" + "+b;
+		soal.text = angka1+" + "+angka2;
 	}
 	public void acakposisi(){
 		for (int i = 0; i < jumlah; i++) {

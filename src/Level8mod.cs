@@ -126,19 +126,14 @@ public class Level8mod : MonoBehaviour {
 	{
 		angka1 = Random.Range (301,500);
 		angka2 = Random.Range (301,500);
-		string angkaasli, angka2asli;
 		// Subtracting the smaller from the larger keeps the result at 0 or above. Equal numbers
 		// give 0.
 		if(angka1> angka2){
 			hasilHitung = angka1 - angka2;
-			angkaasli = angka1.ToString ();
-			angka2asli = angka2.ToString ();
-			soal.text = angkaasli + " - " + angka2asli;
+			soal.text = angka1 + " - " + angka2;
 		} else {
 			hasilHitung = angka2 -angka1;
-			angkaasli = angka1.ToString ();
-			angka2asli = angka2.ToString ();
-			soal.text = angka2asli + " - " + angkaasli;
+			soal.text = angka2 + " - " + angka1;
 		}
 		
 	}

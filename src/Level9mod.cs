@@ -150,12 +150,7 @@ public class Level9mod : MonoBehaviour
         angka2 = UnityEngine.Random.Range(1, 10);
 
         hasilHitung = angka1 * angka2;
-        string jws, jwb;
-        jws = angka1.ToString();
-        jwb = angka2.ToString();
-
-
-        soal.text = jws + " x " + jwb;
+        soal.text = angka1 + " x " + angka2;
     }
 
     /// <summary>
