@@ -204,7 +204,7 @@ public class Level7Adv : MonoBehaviour
 
 
         // Valid indices are 0 to `jumlah`-1. `posisi` needs at least `jumlah` entries.
-        int acak = UnityEngine.Random.Range(0, jumlah);
+        int acak = Random.Range(0, jumlah);
 
 
         temp = dbpos[0];

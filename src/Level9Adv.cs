@@ -191,7 +191,7 @@ public class Level9Adv : MonoBehaviour
         }
 
 
-        int acak = UnityEngine.Random.Range(0, jumlah);
+        int acak = Random.Range(0, jumlah);
 
 
         temp = dbpos[0];

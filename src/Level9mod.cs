@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System;
 
 /// <summary>
 /// Runs the round loop for this level: sets a multiplication question, spawns one enemy and one
@@ -54,7 +53,7 @@ public class Level9mod : MonoBehaviour
 
         for (int i = 1; i < jumlah; i++)
         {
-            dbJwb[i] = UnityEngine.Random.Range(1, 100);
+            dbJwb[i] = Random.Range(1, 100);
         }
     }
     /// <summary>
@@ -78,7 +77,7 @@ public class Level9mod : MonoBehaviour
 
                     //acak ulang jika ada jawaban yang sama
 
-                    dbJwb[i] = UnityEngine.Random.Range(1, 100);
+                    dbJwb[i] = Random.Range(1, 100);
                     j = -1; // the new value is checked against every slot again
                 }
             }
@@ -146,8 +145,8 @@ public class Level9mod : MonoBehaviour
 
         // Range's upper bound is exclusive for ints, so each factor is 1 to 9 and the product is 1
         // to 81.
-        angka1 = UnityEngine.Random.Range(1, 10);
-        angka2 = UnityEngine.Random.Range(1, 10);
+        angka1 = Random.Range(1, 10);
+        angka2 = Random.Range(1, 10);
 
         hasilHitung = angka1 * angka2;
         soal.text = angka1 + " x " + angka2;
@@ -168,7 +167,7 @@ public class Level9mod : MonoBehaviour
             Debug.Log("posisi "+j+" ="+dbpos[j]);
         }
 
-        int random= UnityEngine.Random.Range(0, jumlah);
+        int random= Random.Range(0, jumlah);
         temp=dbpos[0];
         dbpos[0]=dbpos[random];
         dbpos[random]=temp;
@@ -193,7 +192,7 @@ public class Level9mod : MonoBehaviour
     int randomenemy()
     {
         // The int upper bound is exclusive, so any prefab in objek can be picked.
-        return UnityEngine.Random.Range(0, objek.Length);
+        return Random.Range(0, objek.Length);
     }
     IEnumerator waktu()
     {
