@@ -202,8 +202,7 @@ public class muli : NetworkBehaviour {
     /// </summary>
     IEnumerator delay()
     {
-        NetworkView nView;
-        nView = GetComponent<NetworkView>();
+        NetworkView nView = GetComponent<NetworkView>();
 
         // Five entries, one per spawn slot indexed by temp.
         canvastemp = new Canvas[5];
@@ -384,7 +383,7 @@ public class muli : NetworkBehaviour {
 
         // Set only in OnConnectedToServer in this class, so the countdown starts once a client
         // joins.
-        if ((saklar1 == true))
+        if (saklar1)
         {
             GetComponent<NetworkView>().RPC("timer", RPCMode.All);
 
